@@ -329,7 +329,7 @@ namespace USBHID
                 myUSB.CT_SetupDiGetDeviceInterfaceDetailx(ref RequiredSize, tempsize);
 
                 // Now search the device paths for the one with this device's Vendor ID
-                string VidPidSerialString = "vid_0a43";
+                string VidPidSerialString = "vid_0a23";
 
                 // A path starting with the vendor text (index 0) is skipped by the > 0 test;
                 // device paths start with a prefix, so this does not happen in practice.

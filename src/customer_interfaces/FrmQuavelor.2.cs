@@ -190,12 +190,13 @@ namespace customer_interfaces
 
         /// <summary>
         /// parent_dir is the current directory with its last path part removed. For example,
-        /// C:\app\bin gives C:\app. The help file and .wav files are looked for there. If the path
-        /// has no backslash, parent_dir is left as it was.
+        /// C:\app\bin gives C:\app. The help file and .wav files are looked for there. The path is
+        /// split at the system's directory separator (a backslash on Windows); if it has none,
+        /// parent_dir is left as it was.
         /// </summary>
         private void establish_directories()
         {
-            char backslash = (char)92;
+            char backslash = Path.DirectorySeparatorChar;
             current_child_dir = Environment.CurrentDirectory;
 
             int last_backslash = current_child_dir.LastIndexOf(backslash);

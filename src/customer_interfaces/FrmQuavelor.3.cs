@@ -954,14 +954,14 @@ namespace customer_interfaces {
                 port_shutdown();
                 if (BT_Status) {
                     Current_Baud = "115200";
-                    Current_Parity = "None";
+                    Current_Parity = "N";
                     Current_Bits = "8";
 
                     rc = Serial_Port.PortAccess.Open_Serial(Current_Port_Name, Current_Baud, Current_Parity, Current_Bits);
                 }
                 else if (USB_Status) {
                     Current_Baud = "9600";
-                    Current_Parity = "None";
+                    Current_Parity = "N";
                     Current_Bits = "8";
 
                     rc = Serial_Port.PortAccess.Open_Serial(Current_Port_Name, Current_Baud, Current_Parity, Current_Bits);

@@ -1,4 +1,3 @@
-using devices;
 
 using System;
 using System.Windows.Forms;
@@ -11,7 +10,6 @@ using System.ServiceProcess;
 
 namespace customer_interfaces {
     public partial class FrmQuavelor : Form {
-        public const int PCL = 0;
 
         /// <summary>
         /// These are static fields, not const, so they can be reassigned at runtime. Readers see

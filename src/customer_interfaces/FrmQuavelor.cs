@@ -9,12 +9,10 @@ using System.Windows.Forms;
 
 
 using EthernetPort;
-using ImageConversion;
 using ParallelPort;
 using USBHID;
 using USBPrintingSupport;
 using Serial_Port;
-using Supports;
 using System.Runtime.InteropServices;
 
 namespace customer_interfaces
