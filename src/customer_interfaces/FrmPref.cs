@@ -52,7 +52,7 @@ namespace customer_interfaces
         }
 
         /// <summary>
-        /// Copies must be a whole number from 1 to 99; otherwise a message is shown, nothing is
+        /// Copies must be a whole number from 1 to 99; otherwise a message is listed, nothing is
         /// set and the dialog stays open. When SetPrinterSettings fails it has already shown its
         /// own message, so nothing is added to the list. The dialog closes after either outcome.
         /// </summary>
@@ -61,7 +61,7 @@ namespace customer_interfaces
             int copies;
             if (!int.TryParse(TxtCopies.Text, out copies) || (copies < 1) || (copies > 99))
             {
-                MessageBox.Show("Copies must be a whole number from 1 to 99.");
+                m_parent.Display_Text("Copies must be a whole number from 1 to 99, printer properties not set.");
                 return;
             }
 

@@ -181,6 +181,7 @@ namespace customer_interfaces
             // LstInterface
             // 
             this.LstInterface.ContextMenuStrip = this.contextMenuHelp;
+            this.LstInterface.DropDownWidth = 270;
             this.LstInterface.Font = new System.Drawing.Font("Comic Sans MS", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.LstInterface.FormattingEnabled = true;
             this.LstInterface.Items.AddRange(new object[] {
@@ -213,6 +214,7 @@ namespace customer_interfaces
             this.label1.Font = new System.Drawing.Font("Comic Sans MS", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label1.Location = new System.Drawing.Point(8, 42);
             this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(88, 16);
             this.label1.TabIndex = 2;
             this.label1.Text = "Current Port";
             // 
@@ -230,6 +232,7 @@ namespace customer_interfaces
             this.label2.Font = new System.Drawing.Font("Comic Sans MS", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label2.Location = new System.Drawing.Point(8, 66);
             this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(102, 16);
             this.label2.TabIndex = 4;
             this.label2.Text = "Printer Status";
             // 
@@ -248,6 +251,7 @@ namespace customer_interfaces
             this.label3.Font = new System.Drawing.Font("Comic Sans MS", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label3.Location = new System.Drawing.Point(8, 90);
             this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(74, 16);
             this.label3.TabIndex = 6;
             this.label3.Text = "Connection";
             // 
@@ -294,6 +298,7 @@ namespace customer_interfaces
             this.lblsn.Font = new System.Drawing.Font("Comic Sans MS", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblsn.Location = new System.Drawing.Point(8, 22);
             this.lblsn.Name = "lblsn";
+            this.lblsn.Size = new System.Drawing.Size(95, 16);
             this.lblsn.TabIndex = 0;
             this.lblsn.Text = "Serial Number";
             // 
@@ -377,6 +382,7 @@ namespace customer_interfaces
             this.label4.Font = new System.Drawing.Font("Comic Sans MS", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label4.Location = new System.Drawing.Point(8, 22);
             this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(74, 16);
             this.label4.TabIndex = 0;
             this.label4.Text = "IP Address";
             // 
@@ -443,6 +449,7 @@ namespace customer_interfaces
             this.OptYes.AutoSize = true;
             this.OptYes.Location = new System.Drawing.Point(12, 20);
             this.OptYes.Name = "OptYes";
+            this.OptYes.Size = new System.Drawing.Size(45, 20);
             this.OptYes.TabIndex = 0;
             this.OptYes.TabStop = true;
             this.OptYes.Text = "Yes";
@@ -455,6 +462,7 @@ namespace customer_interfaces
             this.OptNo.Checked = true;
             this.OptNo.Location = new System.Drawing.Point(100, 20);
             this.OptNo.Name = "OptNo";
+            this.OptNo.Size = new System.Drawing.Size(38, 20);
             this.OptNo.TabIndex = 1;
             this.OptNo.TabStop = true;
             this.OptNo.Text = "No";
@@ -480,6 +488,7 @@ namespace customer_interfaces
             this.OptOn.Checked = true;
             this.OptOn.Location = new System.Drawing.Point(12, 20);
             this.OptOn.Name = "OptOn";
+            this.OptOn.Size = new System.Drawing.Size(38, 20);
             this.OptOn.TabIndex = 0;
             this.OptOn.TabStop = true;
             this.OptOn.Text = "On";
@@ -491,6 +500,7 @@ namespace customer_interfaces
             this.OptOff.AutoSize = true;
             this.OptOff.Location = new System.Drawing.Point(100, 20);
             this.OptOff.Name = "OptOff";
+            this.OptOff.Size = new System.Drawing.Size(45, 20);
             this.OptOff.TabIndex = 1;
             this.OptOff.TabStop = true;
             this.OptOff.Text = "Off";
@@ -516,6 +526,7 @@ namespace customer_interfaces
             this.DRMode1.AutoSize = true;
             this.DRMode1.Location = new System.Drawing.Point(12, 20);
             this.DRMode1.Name = "DRMode1";
+            this.DRMode1.Size = new System.Drawing.Size(66, 20);
             this.DRMode1.TabIndex = 0;
             this.DRMode1.TabStop = true;
             this.DRMode1.Text = "Mode 1";
@@ -526,6 +537,7 @@ namespace customer_interfaces
             this.DRMode2.AutoSize = true;
             this.DRMode2.Location = new System.Drawing.Point(96, 20);
             this.DRMode2.Name = "DRMode2";
+            this.DRMode2.Size = new System.Drawing.Size(66, 20);
             this.DRMode2.TabIndex = 1;
             this.DRMode2.TabStop = true;
             this.DRMode2.Text = "Mode 2";
@@ -536,6 +548,7 @@ namespace customer_interfaces
             this.DRMode3.AutoSize = true;
             this.DRMode3.Location = new System.Drawing.Point(180, 20);
             this.DRMode3.Name = "DRMode3";
+            this.DRMode3.Size = new System.Drawing.Size(66, 20);
             this.DRMode3.TabIndex = 2;
             this.DRMode3.TabStop = true;
             this.DRMode3.Text = "Mode 3";
@@ -787,6 +800,7 @@ namespace customer_interfaces
             this.label10.Font = new System.Drawing.Font("Comic Sans MS", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label10.Location = new System.Drawing.Point(8, 22);
             this.label10.Name = "label10";
+            this.label10.Size = new System.Drawing.Size(81, 16);
             this.label10.TabIndex = 0;
             this.label10.Text = "Start Block";
             // 
@@ -805,6 +819,7 @@ namespace customer_interfaces
             this.label7.Font = new System.Drawing.Font("Comic Sans MS", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label7.Location = new System.Drawing.Point(142, 22);
             this.label7.Name = "label7";
+            this.label7.Size = new System.Drawing.Size(67, 16);
             this.label7.TabIndex = 2;
             this.label7.Text = "Test Data";
             // 
@@ -849,6 +864,7 @@ namespace customer_interfaces
             this.label9.Font = new System.Drawing.Font("Comic Sans MS", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label9.Location = new System.Drawing.Point(228, 52);
             this.label9.Name = "label9";
+            this.label9.Size = new System.Drawing.Size(46, 16);
             this.label9.TabIndex = 6;
             this.label9.Text = "Result";
             // 
@@ -1405,6 +1421,7 @@ namespace customer_interfaces
             this.MonYes.AutoSize = true;
             this.MonYes.Location = new System.Drawing.Point(12, 20);
             this.MonYes.Name = "MonYes";
+            this.MonYes.Size = new System.Drawing.Size(45, 20);
             this.MonYes.TabIndex = 0;
             this.MonYes.TabStop = true;
             this.MonYes.Text = "Yes";
@@ -1417,6 +1434,7 @@ namespace customer_interfaces
             this.MonNo.Checked = true;
             this.MonNo.Location = new System.Drawing.Point(90, 20);
             this.MonNo.Name = "MonNo";
+            this.MonNo.Size = new System.Drawing.Size(38, 20);
             this.MonNo.TabIndex = 1;
             this.MonNo.TabStop = true;
             this.MonNo.Text = "No";
@@ -1442,6 +1460,7 @@ namespace customer_interfaces
             this.QuavelorStatus.Checked = true;
             this.QuavelorStatus.Location = new System.Drawing.Point(8, 20);
             this.QuavelorStatus.Name = "QuavelorStatus";
+            this.QuavelorStatus.Size = new System.Drawing.Size(80, 20);
             this.QuavelorStatus.TabIndex = 0;
             this.QuavelorStatus.TabStop = true;
             this.QuavelorStatus.Text = "Standard";
@@ -1453,6 +1472,7 @@ namespace customer_interfaces
             this.EpsonStatus.AutoSize = true;
             this.EpsonStatus.Location = new System.Drawing.Point(104, 20);
             this.EpsonStatus.Name = "EpsonStatus";
+            this.EpsonStatus.Size = new System.Drawing.Size(45, 20);
             this.EpsonStatus.TabIndex = 1;
             this.EpsonStatus.TabStop = true;
             this.EpsonStatus.Text = "Raw";
@@ -1495,6 +1515,7 @@ namespace customer_interfaces
             this.LblSer.Font = new System.Drawing.Font("Comic Sans MS", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.LblSer.Location = new System.Drawing.Point(8, 20);
             this.LblSer.Name = "LblSer";
+            this.LblSer.Size = new System.Drawing.Size(179, 16);
             this.LblSer.TabIndex = 0;
             this.LblSer.Text = "Baud Rate / Parity / Bits";
             // 
@@ -1698,6 +1719,7 @@ namespace customer_interfaces
             this.AutoYes.AutoSize = true;
             this.AutoYes.Location = new System.Drawing.Point(12, 20);
             this.AutoYes.Name = "AutoYes";
+            this.AutoYes.Size = new System.Drawing.Size(45, 20);
             this.AutoYes.TabIndex = 0;
             this.AutoYes.TabStop = true;
             this.AutoYes.Text = "Yes";
@@ -1709,6 +1731,7 @@ namespace customer_interfaces
             this.AutoNo.Checked = true;
             this.AutoNo.Location = new System.Drawing.Point(90, 20);
             this.AutoNo.Name = "AutoNo";
+            this.AutoNo.Size = new System.Drawing.Size(38, 20);
             this.AutoNo.TabIndex = 1;
             this.AutoNo.TabStop = true;
             this.AutoNo.Text = "No";
@@ -1732,6 +1755,7 @@ namespace customer_interfaces
             this.BTYes.AutoSize = true;
             this.BTYes.Location = new System.Drawing.Point(8, 20);
             this.BTYes.Name = "BTYes";
+            this.BTYes.Size = new System.Drawing.Size(45, 20);
             this.BTYes.TabIndex = 0;
             this.BTYes.TabStop = true;
             this.BTYes.Text = "Yes";
@@ -1744,6 +1768,7 @@ namespace customer_interfaces
             this.BTNo.Checked = true;
             this.BTNo.Location = new System.Drawing.Point(62, 20);
             this.BTNo.Name = "BTNo";
+            this.BTNo.Size = new System.Drawing.Size(38, 20);
             this.BTNo.TabIndex = 1;
             this.BTNo.TabStop = true;
             this.BTNo.Text = "No";
@@ -1768,6 +1793,7 @@ namespace customer_interfaces
             this.USBYes.AutoSize = true;
             this.USBYes.Location = new System.Drawing.Point(8, 20);
             this.USBYes.Name = "USBYes";
+            this.USBYes.Size = new System.Drawing.Size(45, 20);
             this.USBYes.TabIndex = 0;
             this.USBYes.TabStop = true;
             this.USBYes.Text = "Yes";
@@ -1780,6 +1806,7 @@ namespace customer_interfaces
             this.USBNo.Checked = true;
             this.USBNo.Location = new System.Drawing.Point(62, 20);
             this.USBNo.Name = "USBNo";
+            this.USBNo.Size = new System.Drawing.Size(38, 20);
             this.USBNo.TabIndex = 1;
             this.USBNo.TabStop = true;
             this.USBNo.Text = "No";
@@ -1802,10 +1829,10 @@ namespace customer_interfaces
             // 
             // LnkQuavelor1
             // 
-            this.LnkQuavelor1.AutoSize = true;
-            this.LnkQuavelor1.Font = new System.Drawing.Font("Comic Sans MS", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.LnkQuavelor1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.LnkQuavelor1.Location = new System.Drawing.Point(8, 20);
             this.LnkQuavelor1.Name = "LnkQuavelor1";
+            this.LnkQuavelor1.Size = new System.Drawing.Size(226, 18);
             this.LnkQuavelor1.TabIndex = 0;
             this.LnkQuavelor1.TabStop = true;
             this.LnkQuavelor1.Text = "Quavelor Systems Home Page";
@@ -1813,10 +1840,10 @@ namespace customer_interfaces
             // 
             // LnkQuavelor2
             // 
-            this.LnkQuavelor2.AutoSize = true;
-            this.LnkQuavelor2.Font = new System.Drawing.Font("Comic Sans MS", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.LnkQuavelor2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.LnkQuavelor2.Location = new System.Drawing.Point(8, 40);
             this.LnkQuavelor2.Name = "LnkQuavelor2";
+            this.LnkQuavelor2.Size = new System.Drawing.Size(226, 18);
             this.LnkQuavelor2.TabIndex = 1;
             this.LnkQuavelor2.TabStop = true;
             this.LnkQuavelor2.Text = "Online Support Form";
@@ -1824,10 +1851,10 @@ namespace customer_interfaces
             // 
             // LnkQuavelor3
             // 
-            this.LnkQuavelor3.AutoSize = true;
-            this.LnkQuavelor3.Font = new System.Drawing.Font("Comic Sans MS", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.LnkQuavelor3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.LnkQuavelor3.Location = new System.Drawing.Point(8, 60);
             this.LnkQuavelor3.Name = "LnkQuavelor3";
+            this.LnkQuavelor3.Size = new System.Drawing.Size(226, 18);
             this.LnkQuavelor3.TabIndex = 2;
             this.LnkQuavelor3.TabStop = true;
             this.LnkQuavelor3.Text = "FGL Programming Guide";

@@ -27,6 +27,9 @@ namespace Quavelor.Tests
             var button = Ui.Get<Button>(form, "CmdClrDls");
             Assert.Same(menu, button.ContextMenuStrip);
 
+            // What a right click on the button does before the menu opens.
+            typeof(ContextMenuStrip).GetMethod("SetSourceControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(menu, new object[] { button });
             menu.Show(button, 1, 1);
             Ui.Get<ToolStripMenuItem>(form, "helpToolStripMenuItem").PerformClick();
 

@@ -15,7 +15,7 @@ namespace Quavelor.Tests
     /// Drives the program's forms the way a user does: controls are found by their field names
     /// and clicked, and the message list is read back.
     /// </summary>
-    static class Ui
+    static partial class Ui
     {
         public static string Top = FindTop();
 
@@ -53,6 +53,23 @@ namespace Quavelor.Tests
             Pump(50);
         }
 
+        /// <summary>Picks a port in FrmChoice as Interface in the interface box does.</summary>
+        public static void OpenPort(FrmQuavelor form, string port)
+        {
+            var box = Get<ComboBox>(form, "LstInterface");
+            if (box.SelectedIndex == 1)
+                // Picking the item already selected raises no event of the box; run its handler.
+                typeof(FrmQuavelor).GetMethod("LstInterface_SelectedIndexChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { box, EventArgs.Empty });
+            else
+                box.SelectedIndex = 1;
+            Pump(50);
+            var choice = Dialog<FrmChoice>();
+            var list = Get<ListBox>(choice, "LstChoice");
+            list.SelectedIndex = list.Items.IndexOf(port);
+            Click(choice, "CmdOk");
+        }
+
         /// <summary>The open dialog of that type, or null.</summary>
         public static T Dialog<T>() where T : Form
         {
@@ -85,12 +102,14 @@ namespace Quavelor.Tests
     }
 
     /// <summary>
-    /// The printer stand-in (stubs/printer/printer.py) on 127.0.0.1:9100 with a log of its own,
-    /// serving COM1 in the test's working folder.
+    /// The printer stand-in (stubs/printer/printer.py) on 127.0.0.1, port 9100 or the one
+    /// QUAVELOR_PRINTER_PORT names (the Windows-library stand-in reads it too), with a log of its
+    /// own, serving COM1 in the test's working folder.
     /// </summary>
     public sealed class Printer : IDisposable
     {
         Process process;
+        public static readonly string Port = Environment.GetEnvironmentVariable("QUAVELOR_PRINTER_PORT") ?? "9100";
         public readonly string LogPath = Path.Combine(Path.GetTempPath(), "quavelor-test-" + Guid.NewGuid().ToString("N") + ".log");
 
         public Printer() { Start(null); }
@@ -98,7 +117,7 @@ namespace Quavelor.Tests
         public void Start(string status)
         {
             Stop();
-            var psi = new ProcessStartInfo("python3", "\"" + Path.Combine(Ui.Top, "stubs", "printer", "printer.py") + "\" --port 9100 --com COM1 --dir \""
+            var psi = new ProcessStartInfo("python3", "\"" + Path.Combine(Ui.Top, "stubs", "printer", "printer.py") + "\" --port " + Port + " --com COM1 --dir \""
                 + Environment.CurrentDirectory + "\" --log \"" + LogPath + "\"" + (status == null ? "" : " --status " + status))
             { UseShellExecute = false, RedirectStandardOutput = true };
             process = Process.Start(psi);
@@ -113,6 +132,12 @@ namespace Quavelor.Tests
                 process.WaitForExit();
             }
             process = null;
+        }
+
+        /// <summary>Forgets what was logged before, so a test reads only what it sent.</summary>
+        public void Clear()
+        {
+            File.WriteAllBytes(LogPath, new byte[0]);
         }
 
         /// <summary>Everything the program sent so far, one char a byte.</summary>
