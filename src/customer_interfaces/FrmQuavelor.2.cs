@@ -78,8 +78,8 @@ namespace customer_interfaces
         private void CmdGraph_Click(object sender, EventArgs e)
         {
             choice_index = 8;
-            FrmGraphics g = new FrmGraphics(this);
-            g.Show();
+            fg = new FrmGraphics(this);
+            fg.Show();
 
         }
 

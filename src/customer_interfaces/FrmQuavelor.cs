@@ -1195,8 +1195,8 @@ namespace customer_interfaces
    private void CmdText_Click(System.Object Sender, System.EventArgs e)
    {
       choice_index = 2;
-      FrmText text_form = new FrmText(this);
-      text_form.Show();
+      ft = new FrmText(this);
+      ft.Show();
    }
 
    public static PrintDialog pd;
