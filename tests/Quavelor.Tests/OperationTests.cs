@@ -1,3 +1,5 @@
+using System.Diagnostics;
+using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using customer_interfaces;
@@ -99,6 +101,28 @@ namespace Quavelor.Tests
             Ui.Get<RadioButton>(form, "EpsonStatus").Checked = true;
             Ui.Click(form, "CmdS1");
             Assert.True(Ui.Until(() => Ui.Messages(form).Contains("10\t")));
+        }
+    
+        [Fact]
+        public void FirmwareOverEthernetWaitsTheDelaySetThenClosesThePortAndItsDialogs()
+        {
+            var form = Connected();
+            Ui.Click(form, "CmdText");
+            string firmware = Path.Combine(Path.GetTempPath(), "quavelor-firmware.bin");
+            File.WriteAllBytes(firmware, new byte[] { 1, 2, 3 });
+
+            Ui.Click(form, "CmdFirm");
+            var down = Ui.Dialog<FrmEthDown>();
+            Ui.Get<TextBox>(down, "TxtDelay").Text = "2";
+            var watch = Stopwatch.StartNew();
+            Ui.ChooseFile(firmware, () => Ui.Click(down, "CmdFile"));
+            File.Delete(firmware);
+
+            Assert.True(watch.ElapsedMilliseconds >= 2000);
+            Assert.True(printer.Received("<uc3>\u0001\u0002\u0003"));
+            Assert.Null(EthernetPort.PortAccess.quavelor_ip);
+            Assert.Null(form.ft);
+            Assert.Null(Ui.Dialog<FrmText>());
         }
     }
 }
