@@ -262,6 +262,7 @@ namespace customer_interfaces
                        // search leaves no printer connected. The else branch then also shuts the
                        // port down.
                        m_parent.USBHID_Dissconnect();
+                       new USBHID.HIDDevice(m_parent);
                        // Only a return of 1 counts as found. Any other value takes the not-found
                        // path and clears the displayed serial number.
                        if (HIDDevice.Find_HIDs(serial_number) == 1)

@@ -193,6 +193,27 @@ namespace Quavelor.Tests
             Assert.Contains(" Model HP46 with Serial Number 67890", messages);
         }
 
+        /// <summary>
+        /// Pick drops the connection and searches again; a serial number no printer has is not found.
+        /// </summary>
+        [Fact]
+        public void HidPickSearchesAfterDroppingTheConnection()
+        {
+            var form = Ui.Main();
+            new USBHID.HIDDevice(form);
+            // Connecting sets the connected flag before it makes the streams Mono can't (README).
+            Assert.ThrowsAny<Exception>(() => USBHID.HIDDevice.Find_HIDs(12345));
+            Ui.Get<GroupBox>(form, "FrmUSB").Enabled = true;
+            Ui.Get<Button>(form, "CmdPick").Enabled = true;
+            Ui.Click(form, "CmdPick");
+            var num = Ui.Dialog<FrmNum>();
+            Ui.Get<TextBox>(num, "TxtNum1").Text = "99999";
+            Ui.Click(num, "CmdOk");
+
+            Assert.Contains("HID Printer with serial number 99999 was not found.", Ui.Messages(form));
+            Assert.False(USBHID.HIDDevice.getIsConnected());
+        }
+
         [Fact]
         public void DriverSendsAndReadsStatusThroughTheSpooler()
         {
