@@ -431,12 +431,13 @@ namespace Serial_Port
         }
 
         /// <summary>
-        /// Keeps looping until the write happens, so if the port is open but DSR is low and neither
-        /// Bluetooth nor USB is flagged, this spins on the calling thread with no time limit.
+        /// Keeps looping until the write happens. If the port is open but DSR stays low and neither
+        /// Bluetooth nor USB is flagged, it gives up once FrmQuavelor.write_timeout has passed.
         /// </summary>
         public static void write_serial(string command)
         {
             bool writeSuccess = false;
+            int waited = 0;
 
             if (Quavelor_Serial != null)
             {
@@ -458,6 +459,16 @@ namespace Serial_Port
                                 writeSuccess = true;
                                 quavelor_com.m_parent.set_td(System.Drawing.Color.Red);
                             }
+                            else if (waited >= FrmQuavelor.write_timeout)
+                            {
+                                quavelor_com.m_parent.Display_Text("Error " + Quavelor_Serial.PortName + " DSR is low so write is incomplete.");
+                                writeSuccess = true;
+                            }
+                            else
+                            {
+                                Thread.Sleep(10);
+                                waited += 10;
+                            }
                         }
                         else
                         {
@@ -477,13 +488,14 @@ namespace Serial_Port
 
         /// <summary>
         /// Sends the buffer in chunks of up to 2048 bytes, each only while DSR is asserted. Unlike
-        /// write_serial, Bluetooth and USB do not skip the DSR check, and a low DSR spins with no
-        /// time limit.
+        /// write_serial, Bluetooth and USB do not skip the DSR check. A DSR that stays low for
+        /// FrmQuavelor.write_timeout ends the write with the rest of the buffer unsent.
         /// </summary>
         public static void write_serialb(byte[] buffer)
         {
             int i = 0;
             int q = 2048;
+            int waited = 0;
 
             if (Quavelor_Serial != null)
             {
@@ -507,6 +519,17 @@ namespace Serial_Port
                                 Quavelor_Serial.Write(buffer, i, q);
                                 i = i + q;
                                 quavelor_com.m_parent.set_td(System.Drawing.Color.Red);
+                                waited = 0;
+                            }
+                            else if (waited >= FrmQuavelor.write_timeout)
+                            {
+                                quavelor_com.m_parent.Display_Text("Error " + Quavelor_Serial.PortName + " DSR is low so write is incomplete.");
+                                i = buffer.Length + 1;
+                            }
+                            else
+                            {
+                                Thread.Sleep(10);
+                                waited += 10;
                             }
                         }
                         else

@@ -77,8 +77,28 @@ namespace Quavelor.Tests
             Assert.Contains("Successfully opened COM1 with rate 115200", Ui.Messages(form));
             Assert.Equal("Printer Ready", Box(form, "Txtready").Text);
 
+            printer.Clear();
             Ui.Click(form, "CmdFGLFF");
             Assert.True(printer.Received("<p>"));
+
+            // A printer that keeps DSR low gets nothing: each write gives up after the write
+            // timeout (2 s) instead of waiting for DSR, which the timer raises again after 8 s.
+            Environment.SetEnvironmentVariable("QUAVELOR_DSR", "0");
+            var raise = new System.Threading.Timer(_ => Environment.SetEnvironmentVariable("QUAVELOR_DSR", null), null, 8000, -1);
+            try
+            {
+                Ui.Click(form, "CmdFGLFF");
+                form.Transmitb(new byte[] { 65 });
+            }
+            finally
+            {
+                raise.Dispose();
+                Environment.SetEnvironmentVariable("QUAVELOR_DSR", null);
+            }
+            string dsr = "Error COM1 DSR is low so write is incomplete.";
+            Assert.EndsWith(dsr + "\n" + dsr, Ui.Messages(form));
+            Ui.Pump(300);
+            Assert.Equal("<p>", printer.Log());
             form.port_shutdown();
         }
 
