@@ -143,8 +143,9 @@ namespace customer_interfaces
         }
 
         /// <summary>
-        /// TxtNum1 must be non-empty, or the dialog stays open with a message. Convert.ToInt32 and
-        /// Convert.ToByte throw on text that is not a decimal number or is out of range.
+        /// TxtNum1 must be non-empty, or the dialog stays open with a message. An ASCII value or
+        /// serial number that is not a decimal number in range is refused with a message, and such
+        /// a timeout keeps the current value; the licence choices still throw on such text.
         /// </summary>
         private void CmdOk_Click(System.Object sender, System.EventArgs e)
         {
@@ -159,8 +160,10 @@ namespace customer_interfaces
                    case 3:       // Send ASCII Value
                        // Accepts 0..255. "65" sends the single byte 0x41. This case does not close
                        // the dialog, so several values can be sent in a row.
-                       hex_conv[0] = Convert.ToByte(TxtNum1.Text);
-                       m_parent.Transmitb(hex_conv);
+                       if (Byte.TryParse(TxtNum1.Text, out hex_conv[0]))
+                          m_parent.Transmitb(hex_conv);
+                       else
+                          m_parent.Display_Text("Invalid ASCII value, nothing sent.  Value must be >= 0 and <= 255");
                        break;
 
                    case 10:      // Enable Expansion Flash
@@ -170,11 +173,11 @@ namespace customer_interfaces
                        break;
 
                    case 13:      // USB R/W Timeout
-                       if (TxtNum1.Text != "")
-                          FrmQuavelor.write_timeout = Convert.ToInt32(TxtNum1.Text);
-                       // A blank read timeout keeps the current value.
-                       if (TxtNum2.Text != "")
-                          FrmQuavelor.read_timeout = Convert.ToInt32(TxtNum2.Text);
+                       if (Int32.TryParse(TxtNum1.Text, out num))
+                          FrmQuavelor.write_timeout = num;
+                       // A blank or non-numeric read timeout keeps the current value.
+                       if (Int32.TryParse(TxtNum2.Text, out num))
+                          FrmQuavelor.read_timeout = num;
                        Close();
                        break;
 
@@ -201,9 +204,11 @@ namespace customer_interfaces
                        break;
 
                    case 18:      // Establish New Default State
-                       num = Convert.ToInt32(TxtNum1.Text);
-                       // Six decimal digits at most. The same number is passed as both the old and
-                       // new serial, so only the default state changes.
+                       // Six decimal digits at most; other text counts as out of range. The same
+                       // number is passed as both the old and new serial, so only the default
+                       // state changes.
+                       if (!Int32.TryParse(TxtNum1.Text, out num))
+                         num = -1;
                        if ((num >= 0) && (num <= 999999))
                        {
                          m_parent.Clear_Display();
@@ -222,12 +227,12 @@ namespace customer_interfaces
                        }
                        break;
 
-                   // The braces scope old_num and new_num to this case. Both fields must parse
-                   // before the password is compared, so a blank new number throws even with a
-                   // wrong password.
+                   // The braces scope old_num and new_num to this case. A field that is not a
+                   // number counts as an invalid new number, reported after the password check.
                    case 19:      // Change Printer Serial Number (establish new default state)
-                       { int old_num = Convert.ToInt32(TxtNum1.Text);
-                       int new_num = Convert.ToInt32(TxtNum2.Text);
+                       { int old_num, new_num;
+                       if (!Int32.TryParse(TxtNum1.Text, out old_num) || !Int32.TryParse(TxtNum2.Text, out new_num))
+                          new_num = -1;
                        if (TxtNum3.Text == Support.password)
                        {
                           // Only the new number is range-checked. The old number is passed through
@@ -257,7 +262,12 @@ namespace customer_interfaces
                        break;
                        
                    case 25:      // Pick HID Printer by Serial Number
-                       int serial_number = Convert.ToInt32(TxtNum1.Text);
+                       int serial_number;
+                       // Text that is not a number keeps the dialog and the current connection.
+                       if (!Int32.TryParse(TxtNum1.Text, out serial_number))
+                       { m_parent.Display_Text("Invalid serial number, no HID printer picked.");
+                         break;
+                       }
                        // The current HID connection is dropped before the search, so a failed
                        // search leaves no printer connected. The else branch then also shuts the
                        // port down.

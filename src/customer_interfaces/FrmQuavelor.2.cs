@@ -602,14 +602,14 @@ namespace customer_interfaces
             {
                 Receive();
                 count++;
-                // The count is checked before status_found, so a status that arrives on the last
-                // allowed read is still reported as a timeout.
-                if (count > max_loop)
+                // status_found is checked before the count, so a status that arrives on the last
+                // allowed read is still reported.
+                if (status_found == true)
+                { test_result = status_found; }
+                else if (count > max_loop)
                 {
                     quit_result = true;
                 }
-                else if (status_found == true)
-                { test_result = status_found; }
                 else
                 {
                     Thread.Sleep(100);

@@ -478,22 +478,23 @@ namespace customer_interfaces {
 
         private void BtnRestart_Click(object sender, EventArgs e) {
             this.Cursor = Cursors.WaitCursor;
-            ServiceController serviceController1 = new ServiceController("Spooler");
-            // Stop is requested only when the service is neither stopped nor already stopping.
-            // Start is then always called.
-            if (!serviceController1.Status.Equals(ServiceControllerStatus.Stopped)) {
-                if (!serviceController1.Status.Equals(ServiceControllerStatus.StopPending)) {
-                    DisplayText("Stopping spooler...");
-                    serviceController1.Stop();
+            using (ServiceController serviceController1 = new ServiceController("Spooler")) {
+                // Stop is requested only when the service is neither stopped nor already stopping.
+                // Start is called once it has stopped.
+                if (!serviceController1.Status.Equals(ServiceControllerStatus.Stopped)) {
+                    if (!serviceController1.Status.Equals(ServiceControllerStatus.StopPending)) {
+                        DisplayText("Stopping spooler...");
+                        serviceController1.Stop();
+                    }
                     // WaitForStatus has no timeout here, so the UI waits as long as the service
                     // takes to change state.
                     serviceController1.WaitForStatus(ServiceControllerStatus.Stopped);
                 }
+                DisplayText("Restarting spooler...");
+                serviceController1.Start();
+                serviceController1.WaitForStatus(ServiceControllerStatus.Running);
+                DisplayText("Done");
             }
-            DisplayText("Restarting spooler...");
-            serviceController1.Start();
-            serviceController1.WaitForStatus(ServiceControllerStatus.Running);
-            DisplayText("Done");
             this.Cursor = Cursors.Default;
         }
 
@@ -709,9 +710,12 @@ namespace customer_interfaces {
                             msg = "HID Printer with serial number " + hid + " was not found.";
                             printer_not_found();
                             connection_type = "";
+                            Current_Port = "";
                         }
                         Display_Text(msg);
                     }
+                    else
+                        Current_Port = "";
                     break;
 
                 case "ETHERNET":

@@ -298,9 +298,8 @@ namespace customer_interfaces
 
       CurrentOperatingSystem = GetOperatingSystem();
 
-      // IntPtr.Size is the pointer width of this process, not of Windows: a 32-bit build running
-      // on 64-bit Windows still reports 4 and shows "32 Bit".
-      if (IntPtr.Size == 8)
+      // The width of Windows itself, so a 32-bit build on 64-bit Windows shows "64 Bit".
+      if (Environment.Is64BitOperatingSystem)
           OSText.Text = (CurrentOperatingSystem + " - 64 Bit");
       else
           OSText.Text = (CurrentOperatingSystem + " - 32 Bit");
@@ -513,7 +512,7 @@ namespace customer_interfaces
       // search starts again at 125, which can still only find a space at or after 125 within the
       // same text. Failing that, the line is cut hard at 135. Example: a 200-character line whose
       // first space after 135 sits at 140 becomes line1 = 140 characters and line2 = the 59
-      // characters after that space.
+      // characters after that space. A hard cut drops no character.
       if (s.Length < length)
          lstResult.Items.Add(s);
       else
@@ -524,9 +523,8 @@ namespace customer_interfaces
          if (index < 0)
             index = length;
          line1 = s.Substring(0, index);
-         // With a hard cut at the index, Substring(index + 1) drops the character at that position
-         // as if it were the separator space.
-         line2 = s.Substring(index + 1);
+         // Only a separator space is skipped; a hard cut keeps the character at the index.
+         line2 = s.Substring(index < s.Length && s[index] == ' ' ? index + 1 : index);
          lstResult.Items.Add(line1);
          lstResult.Items.Add(line2);
       }
@@ -590,7 +588,7 @@ namespace customer_interfaces
                       if (index < 0)
                           index = length;
                       line1 = text.Substring(0, index);
-                      line2 = text.Substring(index + 1);
+                      line2 = text.Substring(index < text.Length && text[index] == ' ' ? index + 1 : index);
                       lstResult.Items.Add(line1);
                       lstResult.Items.Add(line2);
                   }
@@ -997,10 +995,9 @@ namespace customer_interfaces
          }
          if (reply.Status == System.Net.NetworkInformation.IPStatus.Success)
          {
-            // reply.Options can be null for some successful replies, so reading its Ttl here can
-            // throw.
+            // reply.Options can be null for some successful replies (IPv6); the TTL is then blank.
             Display_Text("Reply from " + reply.Address.ToString() + " Bytes = " + reply.Buffer.Length.ToString() + " Time = " + reply.RoundtripTime.ToString()
-               + " mms TTL = " + reply.Options.Ttl.ToString() + " Status = " + reply.Status.ToString());
+               + " mms TTL = " + reply.Options?.Ttl.ToString() + " Status = " + reply.Status.ToString());
             ok++;
          }
          else

@@ -68,10 +68,14 @@ namespace customer_interfaces
         private void CmdOk_Click(object sender, EventArgs e)
         {
 
-            // Non-numeric text throws FormatException and a value beyond int range throws
-            // OverflowException, so nothing is sent. A count of zero or less makes the loops below
-            // send no ticket.
-            int tickets_to_send = Convert.ToInt32(number_of_tickets.Text);
+            // Text that is not a whole number in int range is refused with a message, and nothing
+            // is sent. A count of zero or less makes the loops below send no ticket.
+            int tickets_to_send;
+            if (!Int32.TryParse(number_of_tickets.Text, out tickets_to_send))
+            {
+                m_parent.Display_Text("Invalid number of tickets, no ticket was sent to the printer.");
+                return;
+            }
             // Character 92 is the backslash used to join parent_dir and each file name, e.g.
             // parent_dir + \ + hp_id.prn.
             char back_slash = (char)92;

@@ -132,17 +132,20 @@ namespace Quavelor.Tests
         }
 
         [Fact]
-        public void NumberDialogRefusesAnOutOfRangeSerialAWrongPasswordAndAnEmptyField()
+        public void NumberDialogRefusesAnOutOfRangeSerialAWrongPasswordAnEmptyFieldAndABadNumber()
         {
             var form = Connected();
             Ui.Click(Num(form, "CmdEstDef", "1000000"), "CmdOk");
             Ui.Click(Num(form, "CmdChangeSN", "12345", "54321", "guess"), "CmdOk");
             Ui.Click(Num(form, "Cmd40", "", "ABC987"), "CmdOk");
+            Ui.Click(Num(form, "CmdChangeSN", "12345", "", "guess"), "CmdOk");
+            Ui.Click(Num(form, "CmdValue", "256"), "CmdOk");
 
             string messages = Ui.Messages(form);
             Assert.Contains("Invalid serial number so 'Establish new Factory Defaults' Aborted.", messages);
             Assert.Contains("Invalid Password, Distributor Privileges denied.", messages);
             Assert.Contains("No serial number entered, aborting current function.", messages);
+            Assert.EndsWith("Invalid ASCII value, nothing sent.  Value must be >= 0 and <= 255", messages);
             NothingSent();
         }
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using customer_interfaces;
 using Xunit;
@@ -17,6 +18,22 @@ namespace Quavelor.Tests
             Assert.False(Ui.Get<GroupBox>(form, "FrmOperation").Enabled);
             Assert.False(Ui.Get<GroupBox>(form, "FrmConfiguration").Enabled);
             Assert.EndsWith("Version 8.9.1.9", form.Text);
+        }
+
+        /// <summary>Lines too long for the list are split; one with no space to split at is cut.</summary>
+        [Fact]
+        public void LongLinesAreSplitWithoutLosingText()
+        {
+            var form = Ui.Main();
+            var list = Ui.Get<ListBox>(form, "lstResult");
+            string cut = new string('a', 135) + "bcdef";
+            form.Display_Text(cut);
+            form.Display_Text(new string('x', 135));
+            typeof(FrmQuavelor).GetMethod("DisplayText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(form, new object[] { new string('y', 120) });
+
+            var lines = list.Items.Cast<string>().Reverse().Take(6).Reverse().ToArray();
+            Assert.Equal(new[] { cut.Substring(0, 135), "bcdef", new string('x', 135), "", new string('y', 120), "" }, lines);
         }
 
         [Fact]

@@ -44,6 +44,11 @@ namespace Quavelor.Tests
 
             var config = File("config_fgl.txt");
             Assert.True(printer.Received(config + config));
+
+            Send(form, "CmdFGLTT", "option5", "");
+            Assert.EndsWith("Invalid number of tickets, no ticket was sent to the printer.", Ui.Messages(form));
+            Ui.Pump(300);
+            Assert.Equal(config + config, printer.Log());
         }
 
         [Fact]
