@@ -481,7 +481,7 @@ namespace customer_interfaces
 			if (port_name.IndexOf(open_slash,0) != -1)     // Fall back to ACCESS_USE if attempt at administractive access is denied.
 			{
 				pd.DesiredAccess =  PRINTER_USE_ACCESS;
-				Marshal.StructureToPtr(pd,pIPd,false);
+				Marshal.StructureToPtr(pd,pIPd,true);
 				port_name = Get_Printer_Portname(szPrinterName, pIPd);
 			}
 
@@ -529,6 +529,7 @@ namespace customer_interfaces
 				}	// end file if clause
 			} // end open printer if clause
 
+			Marshal.DestroyStructure(pIPd, typeof(PRINTERDEFAULTS));
 			Marshal.FreeHGlobal(pIPd);
 			return(open_booth_printer);
 
@@ -563,11 +564,11 @@ namespace customer_interfaces
 			proc.StartInfo.RedirectStandardError = false;
 			proc.StartInfo.RedirectStandardOutput = false;
 			proc.StartInfo.WorkingDirectory = FrmQuavelor.parent_dir + slash;
-			proc.Start();
+			bool started = proc.Start();
 			// The batch is given four seconds to hand off the file before its window is closed. If
 			// no main window accepts the close request, the process is killed.
 			Thread.Sleep(4000);
-			if (!proc.CloseMainWindow())     // Uses more sophisticated method than Kill
+			if (started && !proc.HasExited && !proc.CloseMainWindow())     // Uses more sophisticated method than Kill
 			{
 				proc.Kill();                 // but Kill works also as last resort.
 			}
@@ -591,9 +592,9 @@ namespace customer_interfaces
 			proc.StartInfo.RedirectStandardOutput = false;
 			proc.StartInfo.CreateNoWindow = true;
 			proc.StartInfo.WorkingDirectory = FrmQuavelor.parent_dir + slash;
-			proc.Start();
+			bool started = proc.Start();
 			Thread.Sleep(4000);
-			if (!proc.CloseMainWindow())     // Uses more sophisticated method than Kill
+			if (started && !proc.HasExited && !proc.CloseMainWindow())     // Uses more sophisticated method than Kill
 			{
 				proc.Kill();                 // but Kill works also as last resort.
 			}
@@ -637,7 +638,7 @@ namespace customer_interfaces
 
 		/// <summary>
 		/// Stops the read loop before closing the handles, so the thread does not read from a
-		/// closed handle. The handle fields are not reset to zero here.
+		/// closed handle. The handle fields are reset to zero, so they are not closed again.
 		/// </summary>
 		public static void quick_close()
 		{
@@ -648,12 +649,14 @@ namespace customer_interfaces
 			if (Read_Printer_Handle != (IntPtr)0) 
 			{
 				RawPrinterHelper.ClosePrinter(Read_Printer_Handle);
+				Read_Printer_Handle = (IntPtr)0;
 			}
 
 			if (Write_Printer_Handle != (IntPtr)0) 
 			{
 				RawPrinterHelper.EndDocPrinter(Write_Printer_Handle);
 				RawPrinterHelper.ClosePrinter(Write_Printer_Handle);
+				Write_Printer_Handle = (IntPtr)0;
 			}
 		}
 
@@ -679,6 +682,7 @@ namespace customer_interfaces
 					// if normal end, notify driver of end of job; if driver already reset, do nothing.
 					EndDocPrinter(Write_Printer_Handle);
 					ClosePrinter(Write_Printer_Handle);
+					Write_Printer_Handle = (IntPtr)0;
 				}
 			}
 			else 
@@ -691,6 +695,7 @@ namespace customer_interfaces
 					// underneath it goes away.
 					start_stop_read_thread();
 					RawPrinterHelper.ClosePrinter(Read_Printer_Handle);
+					Read_Printer_Handle = (IntPtr)0;
 				}
 
 				if (Write_Printer_Handle != (IntPtr)0) 
@@ -714,6 +719,7 @@ namespace customer_interfaces
 					}  // end if ( not reset by printer )
 
 					RawPrinterHelper.ClosePrinter(Write_Printer_Handle);
+					Write_Printer_Handle = (IntPtr)0;
 				}   // End if handle not zero
 
 			}   // End else spooler driver
@@ -759,6 +765,7 @@ namespace customer_interfaces
 			int        bsize, dw;
 
 			// Get handle to byte array
+			GCHandle pin = GCHandle.Alloc(command, GCHandleType.Pinned);
 			IntPtr pBytes = System.Runtime.InteropServices.Marshal.UnsafeAddrOfPinnedArrayElement(command, 0);
 			bsize = command.Length;
 
@@ -767,6 +774,7 @@ namespace customer_interfaces
 				write_success = RawPrinterHelper.WritePrinter(Write_Printer_Handle, pBytes, bsize, out dw);
 				RawPrinterHelper.EndPagePrinter(Write_Printer_Handle);
 			}
+			pin.Free();
 
 			if (RawPrinterHelper.port_access == PRINTER_USE_ACCESS || 
 				FrmQuavelor.CurrentOperatingSystem  == "Windows 7" || 
@@ -793,6 +801,7 @@ namespace customer_interfaces
 			int left = command.Length;
 			ix = 0;
 			dw = 0;
+			GCHandle pin = GCHandle.Alloc(command, GCHandleType.Pinned);
 			while(left > 0)
 			{
 				if(left < paper)
@@ -809,13 +818,12 @@ namespace customer_interfaces
 				{
 					write_success = RawPrinterHelper.WritePrinter(Write_Printer_Handle, pBytes, bsize, out dw);
 				}
-				// The offset advances by the bytes actually written, while left was already
-				// reduced by the full chunk. A short write therefore moves the offset less than
-				// the amount taken off.
-				ix = ix + dw;
+				// The offset advances by the full chunk, as left was reduced by it.
+				ix = ix + bsize;
 				RawPrinterHelper.EndDocPrinter(Write_Printer_Handle);
 				RawPrinterHelper.StartDocPrinter(Write_Printer_Handle, 1, di);  // Start new job
 			}
+			pin.Free();
 			return (write_success);
 		}  // end write binary routine
 
@@ -1147,8 +1155,9 @@ namespace customer_interfaces
 
 		/// <summary>
 		/// Acts as a toggle keyed on the thread state name. Unstarted starts the thread. Running
-		/// sends &lt;S1&gt;, then aborts the thread. Stopped builds a new thread, because a
-		/// finished Thread object cannot be restarted. Any other state is left alone.
+		/// sends &lt;S1&gt;, then aborts the thread. Stopped builds a new thread when
+		/// checking_for_data asks for a start, because a finished Thread object cannot be
+		/// restarted. Any other state is left alone.
 		/// </summary>
 		public void readData()
 		{
@@ -1177,7 +1186,7 @@ namespace customer_interfaces
 				return;
 			}
 
-			if (ts.ToString() == "Stopped")
+			if (ts.ToString() == "Stopped" && FrmQuavelor.checking_for_data)
 			{
 				dataReadingThread = new Thread(new ThreadStart(this.readDataThread));
 				Thread.Sleep(0);
@@ -1273,10 +1282,10 @@ namespace customer_interfaces
 							printerstatus = PRINTER_STATUS_TONER_LOW;
 							pinfi2.Status = printerstatus;
 
-							Marshal.StructureToPtr(pinfi2, buf, false);
+							Marshal.WriteInt32(buf, printerstatus);
 
-							// Level 0 with command 4 sets the printer status from pinfi2.Status in
-							// the buffer.
+							// Level 0 with command 4 sets the printer status from the DWORD at the
+							// start of the buffer.
 							if (!RawPrinterHelper.SetPrinter(hPrint,0,buf, 4)) 	// 4 for set
 							{
 								returnstatus = false;
@@ -1301,6 +1310,7 @@ namespace customer_interfaces
 				returnstatus = false;
 			}
 
+			Marshal.FreeCoTaskMem(pIPd);
 			return(returnstatus);
 		}
 
@@ -1352,7 +1362,7 @@ namespace customer_interfaces
 							printerstatus = printerstatus & ~RawPrinterHelper.PRINTER_STATUS_TONER_LOW;
 							pinfi2.Status = printerstatus;
 
-							Marshal.StructureToPtr(pinfi2, buf, false);
+							Marshal.WriteInt32(buf, printerstatus);
 
 							if (!RawPrinterHelper.SetPrinter(hPrint,0,buf, 4)) 	// 4 for set
 							{
@@ -1378,6 +1388,7 @@ namespace customer_interfaces
 				returnstatus = false;
 			}
 
+			Marshal.FreeCoTaskMem(pIPd);
 			return(returnstatus);
 		}
 
@@ -1438,6 +1449,7 @@ namespace customer_interfaces
 
 			RawPrinterHelper.PRINTER_INFO_2 pinfi2 = new RawPrinterHelper.PRINTER_INFO_2();
 			RawPrinterHelper.PRINTERDEFAULTS pd = new RawPrinterHelper.PRINTERDEFAULTS();
+			RawPrinterHelper.PRINTER_DEFAULTS pdd = new RawPrinterHelper.PRINTER_DEFAULTS();
 			RawPrinterHelper.structDevMode sDevMode = new RawPrinterHelper.structDevMode();
 
 			string driverName = FrmQuavelor.PrinterDriverName;
@@ -1461,8 +1473,9 @@ namespace customer_interfaces
 			IntPtr pIPd = Marshal.AllocHGlobal(sizeOfPD);
 
 			Marshal.StructureToPtr(pd,pIPd,false);
+			pdd.DesiredAccess = pd.DesiredAccess;
 
-			if (OpenPrinter(driverName.Normalize(), out hPrint, IntPtr.Zero)) 
+			if (OpenPrinterX(driverName.Normalize(), out hPrint, ref pdd)) 
 			{
 				if (!RawPrinterHelper.GetPrinter(hPrint, header_level,
 					pPrint, 0, out bytesNeeded))
@@ -1502,7 +1515,11 @@ namespace customer_interfaces
 					else 
 					{
 						Marshal.PtrToStructure(buf, pinfi2);
-						SetPrinter(hPrint, header_level, buf, 0);
+						if (!SetPrinter(hPrint, header_level, buf, 0))
+						{
+							MessageBox.Show("Unable to set the printer settings." + Marshal.GetLastWin32Error().ToString());
+							isItSet = false;
+						}
 					}
 
 					Marshal.FreeCoTaskMem(buf);
@@ -1520,6 +1537,8 @@ namespace customer_interfaces
 				MessageBox.Show("Cannot Open Printer " + Marshal.GetLastWin32Error().ToString());
 				isItSet = false;
 			} // end open printer if
+			Marshal.DestroyStructure(pIPd, typeof(PRINTERDEFAULTS));
+			Marshal.FreeHGlobal(pIPd);
 			return isItSet;
 		}  //End Printer Setting routine
     }

@@ -17,7 +17,7 @@
  * Environment:
  *   QUAVELOR_PRINTER_PORT        TCP port of the printer stand-in (9100)
  *   QUAVELOR_PRINTER_ATTRIBUTES  PRINTER_INFO_2.Attributes, decimal (2050 =
- *                                DIRECT | ENABLE_BIDI)
+ *                                DIRECT | ENABLE_BIDI); wins over SetPrinter
  *   QUAVELOR_HID_PRINTERS        HID printers as serial:productid pairs
  *                                ("12345:0x201,67890:0x202"; "" = none)
  *   QUAVELOR_USB_PRINTERS        number of USB printing support printers (1)
@@ -57,6 +57,7 @@ typedef void *HANDLE;
 
 /* Windows error codes */
 #define ERROR_FILE_NOT_FOUND 2
+#define ERROR_ACCESS_DENIED 5
 #define ERROR_INVALID_HANDLE 6
 #define ERROR_NOT_READY 21
 #define ERROR_INVALID_PARAMETER 87
@@ -65,6 +66,8 @@ typedef void *HANDLE;
 #define ERROR_NO_MORE_ITEMS 259
 #define ERROR_DEVICE_NOT_CONNECTED 1167
 
+#define PRINTER_ACCESS_ADMINISTER 0x4
+#define PRINTER_ACCESS_USE 0x8
 #define PRINTER_STATUS_PAUSED 0x1
 #define PRINTER_STATUS_OFFLINE 0x80
 #define PRINTER_ATTRIBUTE_DIRECT 0x2
@@ -149,6 +152,7 @@ static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 struct printer_handle {
     long id;                /* 0 = free slot */
     int is_port;            /* opened as "<port>, Port" (read side) */
+    DWORD access;           /* PRINTER_DEFAULTS.DesiredAccess, USE without one */
 };
 struct file_handle {
     long id;
@@ -171,7 +175,7 @@ static long next_printer_id = PRINTER_BASE, next_file_id = FILE_BASE,
 
 static char queue_name[256] = "Quavelor";
 static int stored_status;        /* set by SetPrinter; OFFLINE is live */
-static int stored_attributes = -1; /* -1: from the environment */
+static int stored_attributes = -1; /* -1: from the environment, which wins when set */
 static int next_job_id = 1;
 static int open_docs;
 static DEVMODEA devmode;
@@ -372,7 +376,6 @@ EXPORT BOOL OpenPrinterA(const char *name, HANDLE *ph, void *pDefault)
 {
     struct printer_handle *p;
     size_t len;
-    (void)pDefault;
     if (!ph)
         return fail(ERROR_INVALID_PARAMETER);
     *ph = NULL;
@@ -383,6 +386,8 @@ EXPORT BOOL OpenPrinterA(const char *name, HANDLE *ph, void *pDefault)
     p->id = next_printer_id++;
     len = strlen(name);
     p->is_port = len >= 6 && strcmp(name + len - 6, ", Port") == 0;
+    /* PRINTER_DEFAULTS: pDatatype, pDevMode, DesiredAccess */
+    p->access = pDefault ? *(DWORD *)((char *)pDefault + 2 * sizeof(void *)) : PRINTER_ACCESS_USE;
     if (!p->is_port) {
         snprintf(queue_name, sizeof queue_name, "%s", name);
         init_devmode();
@@ -525,7 +530,7 @@ EXPORT BOOL GetPrinterA(HANDLE h, DWORD level, uint8_t *p, DWORD cb, DWORD *need
         return fail(ERROR_INVALID_HANDLE);
     }
     if (level == 2)
-        size = sizeof(PRINTER_INFO_2A) + strlen(queue_name) + 1 + strlen(port) + 1 +
+        size = sizeof(PRINTER_INFO_2A) + sizeof(DEVMODEA) + strlen(queue_name) + 1 + strlen(port) + 1 +
                strlen(driver) + 1 + strlen(processor) + 1 + strlen(datatype) + 1 +
                strlen(empty) + 1;
     else if (level == 6)
@@ -547,7 +552,7 @@ EXPORT BOOL GetPrinterA(HANDLE h, DWORD level, uint8_t *p, DWORD cb, DWORD *need
         memcpy(p, &status, 4);
     } else {
         PRINTER_INFO_2A *pi = (PRINTER_INFO_2A *)p;
-        char *pos = (char *)p + sizeof *pi, *e;
+        char *pos = (char *)p + sizeof *pi + sizeof(DEVMODEA), *e;
         memset(pi, 0, sizeof *pi);
         init_devmode();
         pi->pServerName = NULL;
@@ -559,8 +564,8 @@ EXPORT BOOL GetPrinterA(HANDLE h, DWORD level, uint8_t *p, DWORD cb, DWORD *need
         e = put_string(&pos, empty);
         pi->pShareName = pi->pComment = pi->pLocation = e;
         pi->pSepFile = pi->pParameters = e;
-        pi->pDevMode = &devmode;
-        pi->Attributes = stored_attributes >= 0
+        pi->pDevMode = memcpy(pi + 1, &devmode, sizeof devmode);
+        pi->Attributes = stored_attributes >= 0 && !getenv("QUAVELOR_PRINTER_ATTRIBUTES")
                              ? stored_attributes
                              : (int32_t)env_long("QUAVELOR_PRINTER_ATTRIBUTES",
                                                  PRINTER_ATTRIBUTE_DIRECT |
@@ -578,14 +583,18 @@ EXPORT BOOL GetPrinterA(HANDLE h, DWORD level, uint8_t *p, DWORD cb, DWORD *need
 }
 
 /* Level 0: a printer control command; PRINTER_CONTROL_SET_STATUS (4) takes
- * the status from the Status field of the PRINTER_INFO_2 in the buffer, as the
- * program passes it.  Level 2: the settings (DEVMODE, attributes, status). */
+ * the status from the DWORD the buffer points to.  Level 2: the settings
+ * (DEVMODE, attributes, status).  Both need PRINTER_ACCESS_ADMINISTER. */
 EXPORT BOOL SetPrinterA(HANDLE h, DWORD level, uint8_t *p, DWORD cmd)
 {
     int err = 0;
+    struct printer_handle *ph;
     pthread_mutex_lock(&lock);
-    if (!find_printer(h))
+    ph = find_printer(h);
+    if (!ph)
         err = ERROR_INVALID_HANDLE;
+    else if ((level == 0 || level == 2) && !(ph->access & PRINTER_ACCESS_ADMINISTER))
+        err = ERROR_ACCESS_DENIED;
     else if (level == 0) {
         if (cmd == 1)
             stored_status |= PRINTER_STATUS_PAUSED;
@@ -593,7 +602,7 @@ EXPORT BOOL SetPrinterA(HANDLE h, DWORD level, uint8_t *p, DWORD cmd)
             stored_status &= ~PRINTER_STATUS_PAUSED;
         else if (cmd == 4) {
             if (p)
-                stored_status = ((PRINTER_INFO_2A *)p)->Status & ~PRINTER_STATUS_OFFLINE;
+                stored_status = *(int32_t *)p & ~PRINTER_STATUS_OFFLINE;
             else
                 err = ERROR_INVALID_PARAMETER;
         } else if (cmd != 3)
@@ -632,10 +641,9 @@ EXPORT int DocumentPropertiesA(HANDLE hwnd, HANDLE h, const char *name, void *ou
         errno = 0;
         return (int)sizeof devmode;
     }
-    if ((mode & DM_IN_BUFFER) && in && in != (void *)&devmode)
-        memcpy(&devmode, in, sizeof devmode);
-    if ((mode & DM_OUT_BUFFER) && out && out != (void *)&devmode)
-        memcpy(out, &devmode, sizeof devmode);
+    /* The settings stay the printer's until SetPrinter level 2 stores them. */
+    if ((mode & DM_OUT_BUFFER) && out)
+        memmove(out, (mode & DM_IN_BUFFER) && in ? in : (const void *)&devmode, sizeof devmode);
     pthread_mutex_unlock(&lock);
     errno = 0;
     return 1; /* IDOK */

@@ -258,6 +258,29 @@ namespace Quavelor.Tests
             Assert.Equal(0, FrmQuavelor.Printer_Info_2_Status & FrmQuavelor.PRINTER_STATUS_TONER_LOW);
             form.port_shutdown();
 
+            // A direct queue without bidi reads through a port handle. A reader that has already
+            // ended stays ended when the driver closes (a new one would report it offline).
+            Environment.SetEnvironmentVariable("QUAVELOR_PRINTER_ATTRIBUTES", "2");
+            FrmQuavelor.pd = new PrintDialog();
+            try
+            {
+                Assert.Equal(2, RawPrinterHelper.Open_Printer("Quavelor_FGL46"));
+                Assert.Equal(FrmQuavelor.Quavelor_Standard_Driver2, FrmQuavelor.Current_Driver_Type);
+                FrmQuavelor.driver_flag = true;
+                FrmQuavelor.checking_for_data = true;
+                RawPrinterHelper.start_stop_read_thread();
+                FrmQuavelor.checking_for_data = false;
+                Ui.Pump(300);
+                form.port_shutdown();
+                Ui.Pump(300);
+                Assert.DoesNotContain("appears to be offline", Ui.Messages(form));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("QUAVELOR_PRINTER_ATTRIBUTES", null);
+                FrmQuavelor.pd = null;
+            }
+
             printer.Stop();
             Assert.Equal(3, RawPrinterHelper.Open_Printer("Quavelor_FGL46"));
         }
