@@ -41,7 +41,7 @@ namespace Serial_Port
         /// </summary>
         public static bool Open_Serial(string portname, string b, string p, string db)
         {
-            bool tmpStatus = false;
+            bool opened = false;
 
             // A previous port is released only if it is still open; a closed one is left for the
             // collector. Replacing the static reference drops the handlers wired to the old port
@@ -85,7 +85,7 @@ namespace Serial_Port
             }
             catch (Exception)
             {
-                tmpStatus = false;
+                opened = false;
             }
 
             if (Quavelor_Serial.IsOpen == false)
@@ -95,7 +95,7 @@ namespace Serial_Port
             }
             else if (Quavelor_Serial.IsOpen)
             {
-                tmpStatus = true;
+                opened = true;
 
                 quavelor_com.m_parent.display_baud_rate();
 
@@ -130,19 +130,18 @@ namespace Serial_Port
                 }
             }
 
-            return (tmpStatus);
+            return (opened);
         }
 
         /// <summary>
         /// Tries up to 27 speed, parity and data-bit combinations in order, sending "&lt;S1&gt;" at
-        /// each and waiting for a reply whose first character is 17. Settings that work stay in the
+        /// each and waiting for a reply whose first character is XON (17). Settings that work stay in the
         /// static fields and the port stays open; on failure every trial port has been disposed.
         /// </summary>
         public static bool Find_Baud(string portname)
         {
             bool Success = false;
             int baud_option;
-            char[] response;
             string incoming = "";
             int max_options = 27;
 
@@ -334,8 +333,7 @@ namespace Serial_Port
                 {
                     // Only the first character is checked; anything after it is discarded with the
                     // port or left in the buffer.
-                    response = incoming.ToCharArray(0, 1);
-                    if (response[0].Equals((char)17))
+                    if (incoming[0] == (char)FrmQuavelor.XON)
                     {
                         Success = true;
                         FrmQuavelor.checking_for_data = true;
@@ -494,7 +492,7 @@ namespace Serial_Port
         public static void write_serialb(byte[] buffer)
         {
             int i = 0;
-            int q = 2048;
+            int chunk = 2048;
             int waited = 0;
 
             if (Quavelor_Serial != null)
@@ -512,12 +510,12 @@ namespace Serial_Port
                                 quavelor_com.m_parent.set_rd(System.Drawing.Color.Red);
                                 quavelor_com.m_parent.Refresh();
                                 // The last chunk is cut to what remains; e.g. 5000 bytes go as
-                                // 2048, 2048, 904. q stays reduced afterwards, which is fine
+                                // 2048, 2048, 904. chunk stays reduced afterwards, which is fine
                                 // because that ends the loop.
-                                if ((buffer.Length - i) < q)
-                                    q = buffer.Length - i;
-                                Quavelor_Serial.Write(buffer, i, q);
-                                i = i + q;
+                                if ((buffer.Length - i) < chunk)
+                                    chunk = buffer.Length - i;
+                                Quavelor_Serial.Write(buffer, i, chunk);
+                                i = i + chunk;
                                 quavelor_com.m_parent.set_td(System.Drawing.Color.Red);
                                 waited = 0;
                             }
@@ -576,7 +574,7 @@ namespace Serial_Port
         /// </summary>
         private static void DataReceivedHandler(object sender, SerialDataReceivedEventArgs e)
         {
-            int x = 0;
+            int count = 0;
 
             quavelor_com.m_parent.DisplayLight(11);
             quavelor_com.m_parent.DisplayLight(12);
@@ -592,16 +590,16 @@ namespace Serial_Port
                 }
                 else
                 {
-                    x = Quavelor_Serial.BytesToRead;
-                    if (x > 0)
+                    count = Quavelor_Serial.BytesToRead;
+                    if (count > 0)
                     {
                         // Waits 100 ms so the rest of a burst arrives and is read in one call. The
                         // count is read again afterwards; incoming_char_raw must hold that many
                         // bytes or Read throws and the data is lost silently.
                         System.Threading.Thread.Sleep(100);
-                        if (x != Quavelor_Serial.BytesToRead)
-                            x = Quavelor_Serial.BytesToRead;
-                        quavelor_com.m_parent.incoming_count = Quavelor_Serial.Read(quavelor_com.m_parent.incoming_char_raw, 0, x);
+                        if (count != Quavelor_Serial.BytesToRead)
+                            count = Quavelor_Serial.BytesToRead;
+                        quavelor_com.m_parent.incoming_count = Quavelor_Serial.Read(quavelor_com.m_parent.incoming_char_raw, 0, count);
                         quavelor_com.m_parent.Establish_Raw_Status();
                     }
                 }
@@ -617,27 +615,27 @@ namespace Serial_Port
         /// </summary>
         private static void PinChangedHandler(object sender, SerialPinChangedEventArgs e)
         {
-            int sp = 14;
+            int indicator = 14;
 
             switch (e.EventType)
             {
                 case SerialPinChange.CDChanged:
                     if (Quavelor_Serial.CDHolding)
-                        sp = 0;
+                        indicator = 0;
                     else
-                        sp = 1;
+                        indicator = 1;
                     break;
                 case SerialPinChange.CtsChanged:
                     if (Quavelor_Serial.CtsHolding)
-                        sp = 2;
+                        indicator = 2;
                     else
-                        sp = 3;
+                        indicator = 3;
                     break;
                 case SerialPinChange.DsrChanged:
                     if (Quavelor_Serial.DsrHolding)
-                        sp = 4;
+                        indicator = 4;
                     else
-                        sp = 5;
+                        indicator = 5;
                     break;
                 case SerialPinChange.Break:
                     break;
@@ -647,16 +645,16 @@ namespace Serial_Port
                 // value is overwritten.
                 default: // default for DTR and RTS
                     if (Quavelor_Serial.DtrEnable)
-                        sp = 6;
+                        indicator = 6;
                     else
-                        sp = 7;
+                        indicator = 7;
                     if (Quavelor_Serial.RtsEnable)
-                        sp = 8;
+                        indicator = 8;
                     else
-                        sp = 9;
+                        indicator = 9;
                     break;
             }
-            quavelor_com.m_parent.DisplayLight(sp);
+            quavelor_com.m_parent.DisplayLight(indicator);
         }
 
         /// <summary>

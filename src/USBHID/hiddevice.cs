@@ -61,9 +61,7 @@ namespace USBHID
         {
             protected override void ProtectedWrite(byte[] outputReportBuffer)
             {
-                bool bw = quavelor_hid.fsw.CanWrite;
-
-                if (bw)
+                if (quavelor_hid.fsw.CanWrite)
                 {
                     try
                     {
@@ -152,10 +150,8 @@ namespace USBHID
         static public void write_HID(string command)
         {
             // convert a string to a byte array and write it to the HID device
-            byte[] buffer = new byte[command.Length];
-            // GetBytes gives a new array, so the one made above is just replaced. Characters
-            // outside ASCII become '?'.
-            buffer = System.Text.Encoding.ASCII.GetBytes(command);
+            // Characters outside ASCII become '?'.
+            byte[] buffer = System.Text.Encoding.ASCII.GetBytes(command);
             if (quavelor_hid != null)
                 quavelor_hid.WriteData(buffer); // write the data
         }
@@ -194,7 +190,7 @@ namespace USBHID
                 }
 
                 // adjust response code for packet sent by the printer.
-                if ((incoming[1] == (byte)0xFD) && (incoming[2] == (byte)0x10) || FaaBigFlag)
+                if ((incoming[1] == 0xFD) && (incoming[2] == 0x10) || FaaBigFlag)
                 {
                     if (FaaBigFlag == false)
                     {
@@ -236,7 +232,7 @@ namespace USBHID
                         FaaBigFlag = false;
                     }
                 }
-                else if ((incoming[1] == (byte)0x01) && (incoming[2] == (byte)0x01))
+                else if ((incoming[1] == 0x01) && (incoming[2] == 0x01))
                 {
                     inBuffer[0] = 5;
                     inBuffer[1] = incoming[1];
@@ -257,9 +253,9 @@ namespace USBHID
         public static string read_HID()
         {
             string csReturn = ""; // return string
-            byte[] inBuffer = new byte[33];
+            byte[] inBuffer;
             
-            string a = "";
+            string text = "";
 
             int length;
 
@@ -273,36 +269,36 @@ namespace USBHID
                     for (int i = 0; i < length; i++)
                     {
                         inBuffer = (byte[])USBDevice.usbBuffer[i];
-                        a = a + Encoding.UTF8.GetString(inBuffer);
+                        text = text + Encoding.UTF8.GetString(inBuffer);
                     }
 
                     USBDevice.usbBuffer.Clear();
                 }
 
                 int j = 0;
-                byte[] _buffer = new byte[a.Length];
-                for (int i = 0; i < a.Length; i++)
+                byte[] bytes = new byte[text.Length];
+                for (int i = 0; i < text.Length; i++)
                 {
-                    if (a[i] != 0)
+                    if (text[i] != 0)
                     {
-                        _buffer[j] = (byte)a[i];
+                        bytes[j] = (byte)text[i];
                         j += 1;
                     }
                 }
 
                 // convert byte_array to string
-                csReturn = System.Text.Encoding.UTF8.GetString(_buffer, 0, j);
+                csReturn = System.Text.Encoding.UTF8.GetString(bytes, 0, j);
             }
             return (csReturn);
         }
 
         /// <summary>
-        /// With sn_flag -1, counts every matching printer into Printer_Table and closes each
+        /// With serial_number -1, counts every matching printer into Printer_Table and closes each
         /// handle. Otherwise stops at the first matching printer: 1 if it opened both handles, -1
         /// if it did not match or failed to open. The loop ends only when enumeration runs out or a
         /// match is found.
         /// </summary>
-        private int Find_HID_Printers(int sn_flag)
+        private int Find_HID_Printers(int serial_number)
         {
             Int32 MemberIndex;
             int Printer_Count = 0;
@@ -324,16 +320,15 @@ namespace USBHID
 
                 UInt32 RequiredSize = 0;
                 myUSB.CT_SetupDiGetDeviceInterfaceDetail(ref RequiredSize, 0);
-                UInt32 tempsize = (uint)(RequiredSize);
                 // The first call only gets the needed size; the second fills in DevicePathName.
-                myUSB.CT_SetupDiGetDeviceInterfaceDetailx(ref RequiredSize, tempsize);
+                myUSB.CT_GetDevicePathName(ref RequiredSize, RequiredSize);
 
                 // Now search the device paths for the one with this device's Vendor ID
-                string VidPidSerialString = "vid_0a23";
+                string VendorIdString = "vid_0a23";
 
                 // A path starting with the vendor text (index 0) is skipped by the > 0 test;
                 // device paths start with a prefix, so this does not happen in practice.
-                if (myUSB.DevicePathName.IndexOf(VidPidSerialString) > 0)
+                if (myUSB.DevicePathName.IndexOf(VendorIdString) > 0)
                 {
                     string DevicePath = myUSB.DevicePathName;
 
@@ -351,14 +346,14 @@ namespace USBHID
                             // The serial number must parse as a whole number or this throws; "-1"
                             // from a failed read matches a search for -1.
                             Int32 ser = Convert.ToInt32(get_serial_number(HidHandle));
-                            if (sn_flag == -1)
+                            if (serial_number == -1)
                             {
                                 FrmQuavelor.Printer_Table[Printer_Count].SerialNumber = ser;
                                 FrmQuavelor.Printer_Table[Printer_Count].ProductID = myUSB.myHIDD_ATTRIBUTES.ProductID;
                                 Printer_Count++;
                                 myUSB.CT_CloseHandle(ref HidHandle);
                             }
-                            else if (ser == sn_flag)
+                            else if (ser == serial_number)
                             {
                                 Done = true;
                                 // The handle used for the attribute check becomes the write handle
@@ -417,9 +412,9 @@ namespace USBHID
                 try
                 {
                     int OutputReportByteLength = 33;
-                    int byteCount = 0;
+                    int sent = 0;
 
-                    while (byteCount < bDataToWrite.Length)
+                    while (sent < bDataToWrite.Length)
                     {
                         // add an extra byte to the buffer
                         byte[] outReportBuffer = new byte[OutputReportByteLength];
@@ -429,10 +424,10 @@ namespace USBHID
                         outReportBuffer[0] = 0;
                         for (int i = 1; i < outReportBuffer.Length; i++)
                         {
-                            if (byteCount < bDataToWrite.Length)
+                            if (sent < bDataToWrite.Length)
                             {
-                                outReportBuffer[i] = bDataToWrite[byteCount];
-                                byteCount += 1;
+                                outReportBuffer[i] = bDataToWrite[sent];
+                                sent += 1;
                             }
                             else
                                 outReportBuffer[i] = 0;
@@ -527,7 +522,7 @@ namespace USBHID
 
         public void dis_closed_state()
         {
-            m_parent.spo_hid();
+            m_parent.show_hid_offline();
         }
 
         public static bool getIsConnected()

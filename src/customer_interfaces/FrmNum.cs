@@ -152,7 +152,7 @@ namespace customer_interfaces
             int num;
             System.String msg = "";
             System.String num_serial = "";           
-            Byte[] hex_conv = new Byte[1];
+            Byte[] ascii_byte = new Byte[1];
             if (TxtNum1.TextLength > 0)
             {
                switch (FrmQuavelor.choice_index)
@@ -160,8 +160,8 @@ namespace customer_interfaces
                    case 3:       // Send ASCII Value
                        // Accepts 0..255. "65" sends the single byte 0x41. This case does not close
                        // the dialog, so several values can be sent in a row.
-                       if (Byte.TryParse(TxtNum1.Text, out hex_conv[0]))
-                          m_parent.Transmitb(hex_conv);
+                       if (Byte.TryParse(TxtNum1.Text, out ascii_byte[0]))
+                          m_parent.Transmitb(ascii_byte);
                        else
                           m_parent.Display_Text("Invalid ASCII value, nothing sent.  Value must be >= 0 and <= 255");
                        break;
@@ -271,7 +271,7 @@ namespace customer_interfaces
                        // The current HID connection is dropped before the search, so a failed
                        // search leaves no printer connected. The else branch then also shuts the
                        // port down.
-                       m_parent.USBHID_Dissconnect();
+                       m_parent.USBHID_Disconnect();
                        new USBHID.HIDDevice(m_parent);
                        // Only a return of 1 counts as found. Any other value takes the not-found
                        // path and clears the displayed serial number.

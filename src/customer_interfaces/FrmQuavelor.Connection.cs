@@ -15,10 +15,7 @@ namespace customer_interfaces {
             // The text is encoded with the user-selected code page, so multi-byte characters reach
             // the printer in that encoding.
             string op = File.ReadAllText(file_name);
-            byte[] data1 = new byte[op.Length * 2];
-            // GetBytes returns a new array sized to the encoded length, which replaces the
-            // preallocated one.
-            data1 = System.Text.Encoding.GetEncoding(codepage).GetBytes(op);
+            byte[] data1 = System.Text.Encoding.GetEncoding(codepage).GetBytes(op);
             Display_Text("Sent File using code page: " + codepage);
             Transmitb(data1);
         }
@@ -47,31 +44,30 @@ namespace customer_interfaces {
 
 
         public void download_sfp_file(string file_name) {
-            int head_size, file_size, mod_adjustment;
+            int head_size, file_size, index;
             string hdr;
 
-            byte[] bytestom = File.ReadAllBytes(file_name);
+            byte[] file_bytes = File.ReadAllBytes(file_name);
             // With no font ID the file goes out exactly as read. Otherwise an "<IDn>" header comes
             // first so the printer stores the font under that ID.
             if (Font_ID_Number == "") {
-                Transmitb(bytestom);
+                Transmitb(file_bytes);
             }
             else {
-                file_size = bytestom.Length;
+                file_size = file_bytes.Length;
                 // Worked example: a Font_ID_Number of "5" gives "<ID5>", a 5-byte header, followed
                 // by the file bytes.
                 hdr = "<ID" + Font_ID_Number + ">";
                 head_size = hdr.Length;
-                byte[] bytes = new byte[head_size];
-                bytes = System.Text.Encoding.ASCII.GetBytes(hdr);
+                byte[] bytes = System.Text.Encoding.ASCII.GetBytes(hdr);
                 Display_Text("With user assigned Font ID set as " + Font_ID_Number);
 
                 byte[] bytes2 = new byte[file_size + head_size];
-                for (mod_adjustment = 0; mod_adjustment < head_size; mod_adjustment++)
-                    bytes2[mod_adjustment] = bytes[mod_adjustment];
+                for (index = 0; index < head_size; index++)
+                    bytes2[index] = bytes[index];
                 int z = 0;
-                for (mod_adjustment = head_size; mod_adjustment < file_size + head_size; mod_adjustment++) {
-                    bytes2[mod_adjustment] = bytestom[z];
+                for (index = head_size; index < file_size + head_size; index++) {
+                    bytes2[index] = file_bytes[z];
                     z++;
                 }
                 Transmitb(bytes2);
@@ -80,11 +76,11 @@ namespace customer_interfaces {
         }
 
         public void download_ttf_file(string file_name) {
-            int head_size, file_size, mod_adjustment;
+            int head_size, file_size, index;
             string hdr;
 
-            byte[] bytestom = File.ReadAllBytes(file_name);
-            file_size = bytestom.Length;
+            byte[] file_bytes = File.ReadAllBytes(file_name);
+            file_size = file_bytes.Length;
             // The ttf header always carries the file byte count. Worked example: a 2048-byte font
             // gives "<ttf2048>", which is 9 bytes. With ID "5" it becomes "<ID5><ttf2048>".
             if (Font_ID_Number == "") {
@@ -95,15 +91,14 @@ namespace customer_interfaces {
                 Display_Text("With user assigned Font ID set as " + Font_ID_Number);
             }
             head_size = hdr.Length;
-            byte[] bytes = new byte[head_size];
-            bytes = System.Text.Encoding.ASCII.GetBytes(hdr);
+            byte[] bytes = System.Text.Encoding.ASCII.GetBytes(hdr);
 
             byte[] bytes2 = new byte[file_size + head_size];
-            for (mod_adjustment = 0; mod_adjustment < head_size; mod_adjustment++)
-                bytes2[mod_adjustment] = bytes[mod_adjustment];
+            for (index = 0; index < head_size; index++)
+                bytes2[index] = bytes[index];
             int z = 0;
-            for (mod_adjustment = head_size; mod_adjustment < file_size + head_size; mod_adjustment++) {
-                bytes2[mod_adjustment] = bytestom[z];
+            for (index = head_size; index < file_size + head_size; index++) {
+                bytes2[index] = file_bytes[z];
                 z++;
             }
             Transmitb(bytes2);
@@ -111,15 +106,13 @@ namespace customer_interfaces {
         }
 
         public void download_graphic_file(string file_name, string file_type, int total_ticket_count) {
-            int head_size, file_size, mod_adjustment;
+            int head_size, file_size, index;
             // ESC (0x1b) is placed ahead of the graphic header only when the logo is being stored,
             // that is, when total_ticket_count is 0.
-            char add_placeholder = (char)(byte)0x1b;
-            byte save_image = 0x1b;
             string hdr = "";
 
-            byte[] bytestom = File.ReadAllBytes(file_name);
-            file_size = bytestom.Length;
+            byte[] file_bytes = File.ReadAllBytes(file_name);
+            file_size = file_bytes.Length;
             // Worked example: for file_type "BMP" and a 1200-byte file, the header is
             // "<BMP><G1200>", which is 12 characters. The size field always matches the raw file
             // length.
@@ -128,66 +121,64 @@ namespace customer_interfaces {
             // path adds the optional "<IDn>" prefix and the ESC placeholder.
             if (total_ticket_count == 0) {
                 if (Logo_ID_Number == "") {
-                    hdr = add_placeholder + hdr;
+                    hdr = ESC + hdr;
                 }
                 else {
-                    hdr = "<ID" + Logo_ID_Number + ">" + add_placeholder + hdr;
+                    hdr = "<ID" + Logo_ID_Number + ">" + ESC + hdr;
                     Display_Text("With user assigned Logo ID set as " + Logo_ID_Number);
                 }
             }
             head_size = hdr.Length;
-            byte[] bytes = new byte[head_size];
             // ASCII encoding gives one byte per character, so the byte count equals head_size. A
             // non-ASCII character in an ID still takes one byte, as '?', which keeps the copy loop
             // in bounds.
-            bytes = System.Text.Encoding.ASCII.GetBytes(hdr);
+            byte[] bytes = System.Text.Encoding.ASCII.GetBytes(hdr);
 
             // Three extra bytes are reserved for the longest trailer, "<p>". The save path writes
             // only one of them.
             byte[] bytes2 = new byte[file_size + head_size + 3];
-            for (mod_adjustment = 0; mod_adjustment < head_size; mod_adjustment++)
-                bytes2[mod_adjustment] = bytes[mod_adjustment];
+            for (index = 0; index < head_size; index++)
+                bytes2[index] = bytes[index];
             int z = 0;
-            for (mod_adjustment = head_size; mod_adjustment < file_size + head_size; mod_adjustment++) {
-                bytes2[mod_adjustment] = bytestom[z];
+            for (index = head_size; index < file_size + head_size; index++) {
+                bytes2[index] = file_bytes[z];
                 z++;
             }
             // When saving, the ESC trailer closes the store command, and the count is forced to 1
             // so the image is stored exactly once. Otherwise "<p>" follows each image so that
             // every copy prints.
             if (total_ticket_count == 0) {
-                bytes2[mod_adjustment++] = save_image;
+                bytes2[index++] = (byte)ESC;
                 total_ticket_count = 1;
             }
             else {
-                bytes2[mod_adjustment++] = (byte)'<';
-                bytes2[mod_adjustment++] = (byte)'p';
-                bytes2[mod_adjustment++] = (byte)'>';
+                bytes2[index++] = (byte)'<';
+                bytes2[index++] = (byte)'p';
+                bytes2[index++] = (byte)'>';
             }
             // The same buffer is resent once per ticket, with a 10 ms gap between sends.
-            for (mod_adjustment = 1; mod_adjustment <= total_ticket_count; mod_adjustment++) {
+            for (index = 1; index <= total_ticket_count; index++) {
                 Transmitb(bytes2);
                 System.Threading.Thread.Sleep(10);
             }
         }
 
         public void config_test(int total_ticket_count) {
-            char c92 = (char)'\\';
             string fname = "";
 
-            // formnum 1 selects the fgl configuration script. Every other value selects the hp
+            // formnum FGL selects the fgl configuration script. Every other value selects the hp
             // script. Both files are read from parent_dir.
-            if (formnum == 1) {
-                fname = parent_dir + c92 + "config_fgl.txt";
+            if (formnum == FGL) {
+                fname = parent_dir + BACKSLASH + "config_fgl.txt";
                 download_file(fname, "txt", total_ticket_count);
             }
             else {
-                fname = parent_dir + c92 + "config_hp.txt";
+                fname = parent_dir + BACKSLASH + "config_hp.txt";
                 download_file(fname, "txt", total_ticket_count);
             }
         }
 
-        private void button6_Click(object sender, System.EventArgs e) {
+        private void CmdUpdate_Click(object sender, System.EventArgs e) {
             WindowsPrincipal wp = new WindowsPrincipal(WindowsIdentity.GetCurrent());
             bool IsAdmin = wp.IsInRole(WindowsBuiltInRole.Administrator);
 
@@ -296,11 +287,11 @@ namespace customer_interfaces {
                 }
                 else { // Attempt to write if there is ANY status information
                     Ready.Text = "NO";
-                    if ((Printer_Info_6_dwStatus & 8) != 0) // paper jam
+                    if ((Printer_Info_6_dwStatus & PRINTER_STATUS_PAPER_JAM) != 0)
                         Jam.Text = "YES";
                     else
                         Jam.Text = "NO";
-                    if ((Printer_Info_6_dwStatus & 16) != 0) // paper out
+                    if ((Printer_Info_6_dwStatus & PRINTER_STATUS_PAPER_OUT) != 0)
                         Out.Text = "YES";
                     else
                         Out.Text = "NO";
@@ -314,11 +305,11 @@ namespace customer_interfaces {
                         Offline.Text = "NO";
 
                     Ready2.Text = "NO";
-                    if ((Printer_Info_2_Status & 8) != 0) // paper jam
+                    if ((Printer_Info_2_Status & PRINTER_STATUS_PAPER_JAM) != 0)
                         Jam2.Text = "YES";
                     else
                         Jam2.Text = "NO";
-                    if ((Printer_Info_2_Status & 16) != 0) // paper out
+                    if ((Printer_Info_2_Status & PRINTER_STATUS_PAPER_OUT) != 0)
                         Out2.Text = "YES";
                     else
                         Out2.Text = "NO";
@@ -334,7 +325,7 @@ namespace customer_interfaces {
                 // The offline message is shown only once per offline period. Already_Reported
                 // stays set until dwStatus returns to 0.
                 if (!Already_Reported)
-                    if ((Offline.Text == "YES") || (Offline2.Text == "YES")) { spo_spool(); Already_Reported = true; }
+                    if ((Offline.Text == "YES") || (Offline2.Text == "YES")) { show_spooler_offline(); Already_Reported = true; }
                 // Explicit Refresh calls are needed because the loop does not return to the
                 // message loop between passes.
                 Ready.Refresh();
@@ -523,7 +514,7 @@ namespace customer_interfaces {
             printer_offline();
         }
 
-        public void spo() {
+        public void show_driver_offline() {
             DisplayText("");
             DisplayText("Communication Failure - The printer associated with driver " + pd.PrinterSettings.PrinterName + " appears to be offline.");
             if (MonYes.Checked) {
@@ -537,7 +528,7 @@ namespace customer_interfaces {
             DisplayText("OFFLINE");
         }
 
-        public void spo_spool() {
+        public void show_spooler_offline() {
             DisplayText("");
             DisplayText("Communication Failure - The printer associated with driver " + pd.PrinterSettings.PrinterName + " appears to be offline.");
             DisplayText("To continue, make sure the printer is correctly setup and turned on.");
@@ -545,7 +536,7 @@ namespace customer_interfaces {
             Txtready.Text = "Printer Offline";
         }
 
-        public void spo_hid() {
+        public void show_hid_offline() {
             DisplayText("Communication Failure - The HID printer with serial number " + serial_number.Text + " appears to be offline.");
             DisplayText("Make sure the printer is correctly setup and turned on.  Then select the HID interface again.");
             DisplayText("OFFLINE");

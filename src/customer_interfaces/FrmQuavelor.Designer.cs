@@ -1871,7 +1871,7 @@ namespace customer_interfaces
             this.CmdUpdate.TabIndex = 29;
             this.CmdUpdate.Text = "Check for Updates";
             this.CmdUpdate.UseVisualStyleBackColor = false;
-            this.CmdUpdate.Click += new System.EventHandler(this.button6_Click);
+            this.CmdUpdate.Click += new System.EventHandler(this.CmdUpdate_Click);
             // 
             // btnRestart
             // 

@@ -79,8 +79,8 @@ namespace customer_interfaces
       public const int PRINTER_STATUS_READY = 0;
       public const int PRINTER_STATUS_PAUSED = 1;
       public const int PRINTER_STATUS_ERROR = 2;
-      public const int PRINTER_STATUS_JAM = 8;
-      public const int PRINTER_STATUS_OUT = 16;
+      public const int PRINTER_STATUS_PAPER_JAM = 8;
+      public const int PRINTER_STATUS_PAPER_OUT = 16;
       public const int PRINTER_STATUS_OFFLINE = 128;
       public const int PRINTER_STATUS_PRINTING = 1024;
       public const int PRINTER_STATUS_TONER_LOW = 131072;
@@ -426,7 +426,7 @@ namespace customer_interfaces
       }
       if (USBHID.HIDDevice.quavelor_hid != null)
       {
-         USBHID_Dissconnect();
+         USBHID_Disconnect();
       }
       if (Serial_Port.PortAccess.Quavelor_Serial != null)
       {
@@ -466,7 +466,7 @@ namespace customer_interfaces
       connection_type = "";
    }
 
-   public void USBHID_Dissconnect()
+   public void USBHID_Disconnect()
    {
       if (USBHID.HIDDevice.getIsConnected() == true)
       {
@@ -699,14 +699,14 @@ namespace customer_interfaces
 
    private int scanner()
    {
-       int vid = -1;
+       int sn = -1;
        int i;
        int found = 0;
        String temp = "";
 
-       // Find_HIDs is passed -1 as the vendor id. Its return value is used as the number of valid
-       // leading entries in Printer_Table.
-       found = HIDDevice.Find_HIDs(vid);
+       // Find_HIDs is passed -1 as the serial number, which lists every printer. Its return value
+       // is used as the number of valid leading entries in Printer_Table.
+       found = HIDDevice.Find_HIDs(sn);
 
        Display_Text("" + found + " Quavelor Systems HID printers found");
        for (i = 0; i < found; i++)
@@ -1171,12 +1171,12 @@ namespace customer_interfaces
    public static int formnum = 0;
    /// <summary>
    /// Which ticket family FrmTestTickets shows is carried in the statics choice_index and formnum:
-   /// FGL is 0/1 and PCL is 1/0. Both must be set before the form is built.
+   /// FGL sets 0 and FGL, PCL sets 1 and PCL. Both must be set before the form is built.
    /// </summary>
    private void CmdFGLTT_Click(System.Object Sender, System.EventArgs e)
    {
       choice_index = 0;
-      formnum = 1;
+      formnum = FGL;
       FrmTestTickets ftt = new FrmTestTickets(this);
       ftt.Show();
    }
@@ -1184,7 +1184,7 @@ namespace customer_interfaces
    private void CmdPCLTT_Click(System.Object Sender, System.EventArgs e)
    {
       choice_index = 1;
-      formnum = 0;
+      formnum = PCL;
       FrmTestTickets ftt = new FrmTestTickets(this);
       ftt.Show();
    }

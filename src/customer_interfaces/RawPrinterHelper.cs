@@ -63,8 +63,8 @@ namespace customer_interfaces
 		public const int PRINTER_STATUS_READY = 0;
 		public const int PRINTER_STATUS_PAUSED = 1;
 		public const int PRINTER_STATUS_ERROR = 2;
-		public const int PRINTER_STATUS_JAM = 0x8;
-		public const int PRINTER_STATUS_OUT = 0x10;
+		public const int PRINTER_STATUS_PAPER_JAM = 0x8;
+		public const int PRINTER_STATUS_PAPER_OUT = 0x10;
 		public const int PRINTER_STATUS_OFFLINE = 0x80;
 		public const int PRINTER_STATUS_PRINTING = 0x0000400;
 		public const int PRINTER_STATUS_TONER_LOW = 0x00020000;
@@ -78,7 +78,7 @@ namespace customer_interfaces
 		public const int PRINTER_ATTRIBUTE_NETWORK = 0x0010;
 		public const int PRINTER_ATTRIBUTE_HIDDEN = 0x0020;
 		public const int PRINTER_ATTRIBUTE_LOCAL = 0x0040;
-		public const int PRINTER_ATTRIBUTE_ENABLEDEVQ = 0x0080;
+		public const int PRINTER_ATTRIBUTE_ENABLE_DEVQ = 0x0080;
 		public const int PRINTER_ATTRIBUTE_KEEPPRINTEDJOBS = 0x0100;
 		public const int PRINTER_ATTRIBUTE_DO_COMPLETE_FIRST = 0x0200;
 		public const int PRINTER_ATTRIBUTE_WORK_OFFLINE = 0x0400;
@@ -431,7 +431,7 @@ namespace customer_interfaces
 			// communication was set up (a FILE: port, a failed StartDocPrinter or a failed
 			// read-port open), 2 if it is ready, and 3 if it is offline or paused.
 			PRINTERDEFAULTS pd = new PRINTERDEFAULTS();
-			int       open_booth_printer = 0;
+			int       open_result = 0;
 			char      open_slash = '\\';
 
 			di.pDocName = "Quavelor Systems";
@@ -492,7 +492,7 @@ namespace customer_interfaces
 				// sometimes caused in the driver when the READ port is setup first.
 				// Only performs full Notify functions when printing locally or thru the spooler associated with 
 				// a Quavelor monitor.  Other external printers will not use the Quavelor monitor.
-				open_booth_printer = 1;
+				open_result = 1;
 
 				if (port_name != "FILE:")     // No printer communication with driver if destination is a file.
 				{
@@ -508,7 +508,7 @@ namespace customer_interfaces
 							FrmQuavelor.Current_Driver_Type == FrmQuavelor.Quavelor_Spooler_Driver3 ||
 							FrmQuavelor.Current_Driver_Type == FrmQuavelor.Quavelor_Standard_Driver1) // Direct Quavelor network printer (sends no data)
 						{
-							open_booth_printer = 2; // Printer opened OK
+							open_result = 2; // Printer opened OK
 						}
 						else if (FrmQuavelor.job_id > 0 && (port_access == PRINTER_ALL_ACCESS || port_access == PRINTER_ACCESS_MANAGE_LIMITED))
 						{
@@ -518,20 +518,20 @@ namespace customer_interfaces
 
 							if(OpenPrinter(port_name.Normalize(), out Read_Printer_Handle, IntPtr.Zero))
 							{
-								open_booth_printer = 2; // Printer opened OK
+								open_result = 2; // Printer opened OK
 							}
 						}
 					} // end offline if clause
 					else
 					{
-						open_booth_printer = 3;  // Printer off line or paused
+						open_result = 3;  // Printer off line or paused
 					}
 				}	// end file if clause
 			} // end open printer if clause
 
 			Marshal.DestroyStructure(pIPd, typeof(PRINTERDEFAULTS));
 			Marshal.FreeHGlobal(pIPd);
-			return(open_booth_printer);
+			return(open_result);
 
 		} // end open printer function metheod
 
@@ -796,7 +796,7 @@ namespace customer_interfaces
 		{
 			bool        write_success = false;
 			int        bsize, dw, ix;
-			int paper = 100000;  //Bite Size in bytes that computers can print.  Otherwise they get confused.
+			int chunk_size = 100000;  //Chunk size in bytes that computers can print.  Otherwise they get confused.
 
 			int left = command.Length;
 			ix = 0;
@@ -804,10 +804,10 @@ namespace customer_interfaces
 			GCHandle pin = GCHandle.Alloc(command, GCHandleType.Pinned);
 			while(left > 0)
 			{
-				if(left < paper)
+				if(left < chunk_size)
 					bsize = left;
 				else
-					bsize = paper;
+					bsize = chunk_size;
 
 				left = left - bsize;
 
@@ -875,7 +875,7 @@ namespace customer_interfaces
 			string    print_server;
 			int       printerattributes;
 			int       pos1;
-			int       header_level = 2;
+			int       info_level = 2;
 			int       bytesNeeded = 0;
 			char      slash = '\\';
 
@@ -892,11 +892,11 @@ namespace customer_interfaces
 			{
 				// The first call uses a zero-size buffer and fails on purpose, to learn the byte
 				// count needed for level 2.
-				if (!RawPrinterHelper.GetPrinter(hPrint, header_level,
+				if (!RawPrinterHelper.GetPrinter(hPrint, info_level,
 					pPrint, 0, out bytesNeeded))
 				{
 					IntPtr buf = Marshal.AllocCoTaskMem(bytesNeeded); 
-					RawPrinterHelper.GetPrinter(hPrint, header_level,
+					RawPrinterHelper.GetPrinter(hPrint, info_level,
 						buf, bytesNeeded, out bytesNeeded);
 					Marshal.PtrToStructure(buf,pinfi2);
 
@@ -905,7 +905,7 @@ namespace customer_interfaces
 					print_port = pinfi2.pPortName;
 
 					// Get printer attributes to determine configuration option
-					printerattributes = (Int32) pinfi2.Attributes;
+					printerattributes = pinfi2.Attributes;
 
 					// The DIRECT and ENABLE_BIDI attribute bits decide the driver type. Spooled
 					// (not direct) gives Spooler_Driver1 with bidi or Spooler_Driver2 without;
@@ -1033,9 +1033,9 @@ namespace customer_interfaces
 		public static bool Is_Printer_Online()
 		{
 			bool returnstat = false;
-			int printerstat = 0;
-			int pif2_hdr = 2;
-			int pif6_hdr = 6;
+			int printerattributes = 0;
+			int info_level2 = 2;
+			int info_level6 = 6;
 			int bytesNeeded = 0;
 
 			IntPtr hPrint;
@@ -1044,17 +1044,17 @@ namespace customer_interfaces
 			RawPrinterHelper.PRINTER_INFO_2 pinfi2 = new RawPrinterHelper.PRINTER_INFO_2();
 			RawPrinterHelper.PRINTER_INFO_6 pinfi6 = new RawPrinterHelper.PRINTER_INFO_6();
 
-			if (!RawPrinterHelper.GetPrinter(Write_Printer_Handle, pif2_hdr,
+			if (!RawPrinterHelper.GetPrinter(Write_Printer_Handle, info_level2,
 				pPrint, 0, out bytesNeeded))
 			{
 				if (bytesNeeded > 0) 
 				{
 					IntPtr buf = Marshal.AllocCoTaskMem(bytesNeeded); 
-					RawPrinterHelper.GetPrinter(Write_Printer_Handle, pif2_hdr,
+					RawPrinterHelper.GetPrinter(Write_Printer_Handle, info_level2,
 						buf, bytesNeeded, out bytesNeeded);
 					Marshal.PtrToStructure(buf, pinfi2);
-					printerstat = (Int32) pinfi2.Attributes;
-					FrmQuavelor.Printer_Info_2_Status = (Int32) pinfi2.Status;
+					printerattributes = pinfi2.Attributes;
+					FrmQuavelor.Printer_Info_2_Status = pinfi2.Status;
 					Marshal.FreeCoTaskMem(buf);
 
 					// Test for Quavelor driver with bidirectional destination.
@@ -1075,23 +1075,23 @@ namespace customer_interfaces
 					}
 					else 
 					{
-						if ((printerstat & PRINTER_ATTRIBUTE_WORK_OFFLINE) == 0) 
+						if ((printerattributes & PRINTER_ATTRIBUTE_WORK_OFFLINE) == 0) 
 						{
 							returnstat = true;
 						}
 					}
 					// Get some additional information.
 					bytesNeeded = 0;
-					if (!RawPrinterHelper.GetPrinter(Write_Printer_Handle, pif6_hdr,
+					if (!RawPrinterHelper.GetPrinter(Write_Printer_Handle, info_level6,
 						pPrint, 0, out bytesNeeded))
 					{
 						if (bytesNeeded > 0) 
 						{
 							buf = Marshal.AllocCoTaskMem(bytesNeeded); 
-							RawPrinterHelper.GetPrinter(Write_Printer_Handle, pif6_hdr,
+							RawPrinterHelper.GetPrinter(Write_Printer_Handle, info_level6,
 								buf, bytesNeeded, out bytesNeeded);
 							Marshal.PtrToStructure(buf, pinfi6);
-							FrmQuavelor.Printer_Info_6_dwStatus = (Int32) pinfi6.dwStatus;
+							FrmQuavelor.Printer_Info_6_dwStatus = pinfi6.dwStatus;
 							Marshal.FreeCoTaskMem(buf);
 						}
 					}  // End GetPrinterInfo 6??
@@ -1106,7 +1106,7 @@ namespace customer_interfaces
 					FrmQuavelor.Current_Driver_Type != FrmQuavelor.Quavelor_Standard_Driver1) 
 				{
 					// Closing here removes the half-open job from the queue. The reader loop then
-					// keeps calling spo until checking_for_data is cleared.
+					// keeps calling show_driver_offline until checking_for_data is cleared.
 					quick_close();  // Quick close--to close port to remove from background queue.
 				}
 			} // end quick close if
@@ -1146,7 +1146,7 @@ namespace customer_interfaces
 					FrmQuavelor.Current_Driver_Type != FrmQuavelor.Quavelor_Spooler_Driver3 &&
 					FrmQuavelor.Current_Driver_Type != FrmQuavelor.Quavelor_Standard_Driver1)
 					{	
-						m_parent.spo();
+						m_parent.show_driver_offline();
 					}
 				}
 			}
@@ -1212,7 +1212,7 @@ namespace customer_interfaces
 			IntPtr pAddr = Marshal.AllocCoTaskMem(128);
 
 			// Level 0 with command 4 is the status-setting ControlPrinter request.
-			if (!SetPrinter(Write_Printer_Handle,0,pAddr, 4 ))
+			if (!SetPrinter(Write_Printer_Handle,0,pAddr, PRINTER_CONTROL_SET_STATUS ))
 			{
 				throw new ApplicationException("Cannot disable printer " +
 					Marshal.GetLastWin32Error());
@@ -1225,7 +1225,7 @@ namespace customer_interfaces
 		{
 			IntPtr pAddr = Marshal.AllocCoTaskMem(0);
 
-			if (!SetPrinter(Write_Printer_Handle,0,pAddr, 4 ))
+			if (!SetPrinter(Write_Printer_Handle,0,pAddr, PRINTER_CONTROL_SET_STATUS ))
 			{
 				throw new ApplicationException("Cannot enable printer " +
 					Marshal.GetLastWin32Error());
@@ -1239,9 +1239,8 @@ namespace customer_interfaces
 		public static bool Set_Low(string szPrinterName)
 		{
 			int printerstatus = 0;
-			int header_level = 2;
+			int info_level = 2;
 			int bytesNeeded = 0;
-			int accessinfo;
 
 			IntPtr hPrint = (System.IntPtr)0;
 
@@ -1250,11 +1249,9 @@ namespace customer_interfaces
 
 			pdd = new RawPrinterHelper.PRINTER_DEFAULTS();
 
-			accessinfo = RawPrinterHelper.PRINTER_ALL_ACCESS;
-
 			pdd.pDatatype = IntPtr.Zero ;
 			pdd.pDevMode = IntPtr.Zero ;
-			pdd.DesiredAccess = accessinfo;
+			pdd.DesiredAccess = RawPrinterHelper.PRINTER_ALL_ACCESS;
 
 			bool returnstatus = true;
 			int sizeOfPD = Marshal.SizeOf(pdd);
@@ -1265,16 +1262,16 @@ namespace customer_interfaces
 
 			if(RawPrinterHelper.OpenPrinterX(szPrinterName.Normalize(), out hPrint, ref pdd)) 
 			{	
-				RawPrinterHelper.GetPrinter(hPrint, header_level,
+				RawPrinterHelper.GetPrinter(hPrint, info_level,
 					hPrint, 0, out bytesNeeded);
 				if (bytesNeeded > 0) 
 				{
 					IntPtr buf = Marshal.AllocCoTaskMem(bytesNeeded); 
-					if (RawPrinterHelper.GetPrinter(hPrint, header_level,
+					if (RawPrinterHelper.GetPrinter(hPrint, info_level,
 						buf, bytesNeeded, out bytesNeeded)) 
 					{
 						Marshal.PtrToStructure(buf, pinfi2);
-						printerstatus = (Int32) pinfi2.Status;
+						printerstatus = pinfi2.Status;
 						if ((printerstatus & PRINTER_STATUS_TONER_LOW) == 0) 
 						{
 							// The status written back is the TONER_LOW bit alone; any other bits
@@ -1286,7 +1283,7 @@ namespace customer_interfaces
 
 							// Level 0 with command 4 sets the printer status from the DWORD at the
 							// start of the buffer.
-							if (!RawPrinterHelper.SetPrinter(hPrint,0,buf, 4)) 	// 4 for set
+							if (!RawPrinterHelper.SetPrinter(hPrint,0,buf, PRINTER_CONTROL_SET_STATUS)) 	// 4 for set
 							{
 								returnstatus = false;
 								MessageBox.Show("Cannot set Paper Low even thought it is indicated by the printer.  Windows Error = " + Marshal.GetLastWin32Error().ToString());
@@ -1321,9 +1318,8 @@ namespace customer_interfaces
 		public static bool Clear_Low(string szPrinterName)
 		{
 			int printerstatus = 0;
-			int header_level = 2;
+			int info_level = 2;
 			int bytesNeeded = 0;
-			int accessinfo;
 
 			IntPtr hPrint = (System.IntPtr)0;
 
@@ -1332,11 +1328,9 @@ namespace customer_interfaces
 
 			pdd = new RawPrinterHelper.PRINTER_DEFAULTS();
 
-			accessinfo = RawPrinterHelper.PRINTER_ALL_ACCESS;
-
 			pdd.pDatatype = IntPtr.Zero ;
 			pdd.pDevMode = IntPtr.Zero ;
-			pdd.DesiredAccess = accessinfo;
+			pdd.DesiredAccess = RawPrinterHelper.PRINTER_ALL_ACCESS;
 
 			bool returnstatus = true;
 			int sizeOfPD = Marshal.SizeOf(pdd);
@@ -1347,16 +1341,16 @@ namespace customer_interfaces
 
 			if(RawPrinterHelper.OpenPrinterX(szPrinterName.Normalize(), out hPrint, ref pdd)) 
 			{	
-				RawPrinterHelper.GetPrinter(hPrint, header_level,
+				RawPrinterHelper.GetPrinter(hPrint, info_level,
 					hPrint, 0, out bytesNeeded);
 				if (bytesNeeded > 0) 
 				{
 					IntPtr buf = Marshal.AllocCoTaskMem(bytesNeeded); 
-					if (RawPrinterHelper.GetPrinter(hPrint, header_level,
+					if (RawPrinterHelper.GetPrinter(hPrint, info_level,
 						buf, bytesNeeded, out bytesNeeded)) 
 					{
 						Marshal.PtrToStructure(buf, pinfi2);
-						printerstatus = (Int32) pinfi2.Status;
+						printerstatus = pinfi2.Status;
 						if ((printerstatus & PRINTER_STATUS_TONER_LOW) != 0) 
 						{
 							printerstatus = printerstatus & ~RawPrinterHelper.PRINTER_STATUS_TONER_LOW;
@@ -1364,7 +1358,7 @@ namespace customer_interfaces
 
 							Marshal.WriteInt32(buf, printerstatus);
 
-							if (!RawPrinterHelper.SetPrinter(hPrint,0,buf, 4)) 	// 4 for set
+							if (!RawPrinterHelper.SetPrinter(hPrint,0,buf, PRINTER_CONTROL_SET_STATUS)) 	// 4 for set
 							{
 								returnstatus = false;
 								MessageBox.Show("Cannot clear Paper Low even thought it is indicated by the printer.  Windows Error = " + Marshal.GetLastWin32Error().ToString());
@@ -1441,7 +1435,7 @@ namespace customer_interfaces
 		{
 			bool isItSet = true;
 		
-			int header_level = 2;
+			int info_level = 2;
 			int bytesNeeded = 0;
 
 			IntPtr hPrint = (System.IntPtr)0;
@@ -1477,11 +1471,11 @@ namespace customer_interfaces
 
 			if (OpenPrinterX(driverName.Normalize(), out hPrint, ref pdd)) 
 			{
-				if (!RawPrinterHelper.GetPrinter(hPrint, header_level,
+				if (!RawPrinterHelper.GetPrinter(hPrint, info_level,
 					pPrint, 0, out bytesNeeded))
 				{
 					IntPtr buf = Marshal.AllocCoTaskMem(bytesNeeded); 
-					RawPrinterHelper.GetPrinter(hPrint, header_level,
+					RawPrinterHelper.GetPrinter(hPrint, info_level,
 						buf, bytesNeeded, out bytesNeeded);
 
 					//Puts pointer to buffer into another structure
@@ -1498,11 +1492,11 @@ namespace customer_interfaces
 					// The dmFields bits tell the driver which members to take from the input
 					// DEVMODE. Members whose bit is not set are ignored.
 					sDevMode.dmFields |=  DM_FORMNAME | DM_PAPERSIZE | DM_DEFAULTSOURCE | DM_ORIENTATION | DM_COPIES;
-					sDevMode.dmFormName = (string)FormName;
-					sDevMode.dmPaperSize = (short)PaperSize;
-					sDevMode.dmDefaultSource = (short)PaperSource;
-					sDevMode.dmOrientation = (short)PaperOrientation;
-					sDevMode.dmCopies = (short) PaperCopies;
+					sDevMode.dmFormName = FormName;
+					sDevMode.dmPaperSize = PaperSize;
+					sDevMode.dmDefaultSource = PaperSource;
+					sDevMode.dmOrientation = PaperOrientation;
+					sDevMode.dmCopies = PaperCopies;
 					Marshal.StructureToPtr(sDevMode, hDevMode, true);
 
 					//set my settings.  Will not work on all drivers.
@@ -1515,7 +1509,7 @@ namespace customer_interfaces
 					else 
 					{
 						Marshal.PtrToStructure(buf, pinfi2);
-						if (!SetPrinter(hPrint, header_level, buf, 0))
+						if (!SetPrinter(hPrint, info_level, buf, 0))
 						{
 							MessageBox.Show("Unable to set the printer settings." + Marshal.GetLastWin32Error().ToString());
 							isItSet = false;
