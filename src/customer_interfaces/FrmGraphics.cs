@@ -134,7 +134,7 @@ namespace customer_interfaces
            }
            else if (len > 0)
            {
-              char ch = s1.Substring(len - 1, 1)[0];
+              char ch = s1[len - 1];
               if (validate_digit(ch) == false)
               {
                  m_parent.Display_Text("Invalid digit entered " + ch + ".  Each character must be 0 to 9. Valid Range 1 to 99."); 

@@ -37,10 +37,8 @@ namespace customer_interfaces
         private void CmdPCLFF_Click(object sender, EventArgs e)
         {
             // Character 12 is the ASCII form feed, which ejects a ticket on PCL printers.
-            char PCLFF = (char)12;
-            string mystring = PCLFF.ToString();
             choice_index = 5;			// send ff
-            Transmit(mystring);
+            Transmit(FF.ToString());
 
         }
 
@@ -196,13 +194,13 @@ namespace customer_interfaces
         /// </summary>
         private void establish_directories()
         {
-            char backslash = Path.DirectorySeparatorChar;
+            char separator = Path.DirectorySeparatorChar;
             current_child_dir = Environment.CurrentDirectory;
 
-            int last_backslash = current_child_dir.LastIndexOf(backslash);
-            if (last_backslash > -1)
+            int last_separator = current_child_dir.LastIndexOf(separator);
+            if (last_separator > -1)
             {
-                parent_dir = current_child_dir.Substring(0, last_backslash);
+                parent_dir = current_child_dir.Substring(0, last_separator);
             }
         }
 
@@ -674,10 +672,9 @@ namespace customer_interfaces
             string message, say_text;
             String low_text = "";
             String say_this = "";
-            char backslash = (char)92;
             // Establish_Status walks the received text one character at a time and maps control
             // codes 0 to 29 to status messages, with some also playing a sound. Runs of codes from
-            // 32 up to PRINTER_STATUS_OFFLINE are printable text; they are collected into low_text
+            // 32 up to 127 are printable text; they are collected into low_text
             // and shown as one line.
             incoming_char = incoming.ToCharArray();
             incoming_int_count = incoming.Length;
@@ -769,11 +766,11 @@ namespace customer_interfaces
                         message = "Out of Tickets";
                         if (new Random().Next(0, 2) == 0)
                         {
-                            say_this = parent_dir + backslash + "load.wav";
+                            say_this = parent_dir + BACKSLASH + "load.wav";
                         }
                         else
                         {
-                            say_this = parent_dir + backslash + "out.wav";
+                            say_this = parent_dir + BACKSLASH + "out.wav";
                         }
 
                         recovery = true;
@@ -790,7 +787,7 @@ namespace customer_interfaces
                         if (recovery == true)
                         {
                             recovery = false;
-                            say_this = parent_dir + backslash + "thanks.wav";
+                            say_this = parent_dir + BACKSLASH + "thanks.wav";
                         }
                         break;
 
@@ -817,7 +814,7 @@ namespace customer_interfaces
 
                     case 24:
                         message = "Ticket Jam";
-                        say_this = parent_dir + backslash + "jam.wav";
+                        say_this = parent_dir + BACKSLASH + "jam.wav";
                         recovery = true;
 
                         break;
@@ -837,7 +834,7 @@ namespace customer_interfaces
 
                     case 29:
                         message = "Cutter Jam";
-                        say_this = parent_dir + backslash + "jam.wav";
+                        say_this = parent_dir + BACKSLASH + "jam.wav";
                         recovery = true;
                         break;
 
@@ -861,7 +858,7 @@ namespace customer_interfaces
                 // A printable character only extends the current text run. Any other code first
                 // flushes the pending text, then shows its message, then plays its sound, so
                 // output keeps the order the printer sent.
-                if (incoming_int >= 32 && incoming_int < PRINTER_STATUS_OFFLINE)
+                if (incoming_int >= 32 && incoming_int < 128)
                 {
                     low_text = low_text + incoming_char[ii];
                 }
@@ -957,7 +954,7 @@ namespace customer_interfaces
             string FGLstart, MessageString1, FGLBigFont, Message;
             // Character 28 is placed in the ticket header, between the <DA> command and the rest
             // of the ticket data.
-            char end_of_text = (char)28;
+            char file_separator = (char)28;
 
 
             MessageString1 = "<RC52,862>PLACE LETTERS ANYWHERE" +
@@ -980,7 +977,7 @@ namespace customer_interfaces
             {
                 // The header is rebuilt on each pass because it holds this copy's number; the
                 // other three parts are the same for every copy.
-                FGLstart = "<n><DA>" + end_of_text.ToString() + "<RL><RC320,20><F12>QUAVELOR " +
+                FGLstart = "<n><DA>" + file_separator.ToString() + "<RL><RC320,20><F12>QUAVELOR " +
                     "<F6><RC100,40>" + copy.ToString() + "<NR><RC320,110><RL><F10><HW1,1><VA7>" +
                     "<RC300,160><RL><HW1,1><RC370,710><RU>GHOSTWRITER<RC80,880><RR>" +
                     "<F2>FRIENDLY GHOST LANGUAGE";
@@ -1300,10 +1297,10 @@ namespace customer_interfaces
         public void download_text_file(string file_name, int total_ticket_count)
         {
             int copy;
-            string osString = System.IO.File.ReadAllText(file_name);
+            string file_text = System.IO.File.ReadAllText(file_name);
             for (copy = 1; copy <= total_ticket_count; copy++)
             {
-                Transmit(osString);
+                Transmit(file_text);
                 Thread.Sleep(10);
             }
 

@@ -30,10 +30,10 @@ namespace customer_interfaces
 
         private void FrmTestTickets_Load(object sender, EventArgs e)
         {
-            // formnum 1 shows the FGL captions and any other value shows the PCL ones. The
+            // formnum FGL shows the FGL captions and any other value shows the PCL ones. The
             // captions must match the option order that CmdOk_Click tests. An option with a blank
             // caption can still be checked and then gets that method's default ticket.
-            if (FrmQuavelor.formnum == 1)
+            if (FrmQuavelor.formnum == FrmQuavelor.FGL)
             {
                 Text = "FGL Test Tickets";
                 this.option1.Text = "Standard - FGL";
@@ -76,12 +76,10 @@ namespace customer_interfaces
                 m_parent.Display_Text("Invalid number of tickets, no ticket was sent to the printer.");
                 return;
             }
-            // Character 92 is the backslash used to join parent_dir and each file name, e.g.
-            // parent_dir + \ + hp_id.prn.
-            char back_slash = (char)92;
+            // The backslash joins parent_dir and each file name, e.g. parent_dir + \ + hp_id.prn.
             string file_path = "";
 
-            if (FrmQuavelor.formnum == 1)
+            if (FrmQuavelor.formnum == FrmQuavelor.FGL)
             {  //  VFL test ticket commands
 
                 if (option1.Checked == true)
@@ -132,17 +130,17 @@ namespace customer_interfaces
                 // each file's extension.
                 if (option1.Checked == true)
                 {
-                    file_path = FrmQuavelor.parent_dir + back_slash + "hp_id.prn";
+                    file_path = FrmQuavelor.parent_dir + FrmQuavelor.BACKSLASH + "hp_id.prn";
                     m_parent.download_file(file_path, "prn", tickets_to_send);
                 }
                 else if (option2.Checked == true)
                 {
-                    file_path = FrmQuavelor.parent_dir + back_slash + "hpmag.prn";
+                    file_path = FrmQuavelor.parent_dir + FrmQuavelor.BACKSLASH + "hpmag.prn";
                     m_parent.download_file(file_path, "prn", tickets_to_send);
                 }
                 else if (option3.Checked == true)
                 {
-                    file_path = FrmQuavelor.parent_dir + back_slash + "config_hp.txt";
+                    file_path = FrmQuavelor.parent_dir + FrmQuavelor.BACKSLASH + "config_hp.txt";
                     m_parent.download_file(file_path, "txt", tickets_to_send);
                 }
                 else if (option4.Checked == true)
@@ -153,7 +151,7 @@ namespace customer_interfaces
                 { //  send the standard ticket if nothing is selected
                     // In PCL mode, no option checked, or any of option5 to option10 checked, sends
                     // hp_id.prn.
-                    file_path = FrmQuavelor.parent_dir + back_slash + "hp_id.prn";
+                    file_path = FrmQuavelor.parent_dir + FrmQuavelor.BACKSLASH + "hp_id.prn";
                     m_parent.download_file(file_path, "prn", tickets_to_send);
                 }
 
@@ -176,7 +174,7 @@ namespace customer_interfaces
             int i;
             string ticket_0, ticket_1, ticket_3, ticket_4, ticket_5;
 
-            char ticket_char = (char)28;  //  use this to emulate new line on VFL-M, does nothing on FGL stand alone printer
+            char separator = (char)28;  //  use this to emulate new line on VFL-M, does nothing on FGL stand alone printer
 
             ticket_0 = "<RC80,862>PLACE LETTERS ANYWHERE" + "<RC80,1170><F6><RR>VOID" + "<RC15,1100><F3>TEST TICKET ONLY" + "<RC8,1010><X2><NXL10>*GHOST 123*" + "<RR><RC78,915>  CODE 39";
 
@@ -194,15 +192,14 @@ namespace customer_interfaces
             // tickets 1, 2 and 3, after a single Display_Text message.
             for (i = 1; i <= total_ticket_count; i++)
             {
-                ticket_5 = "<n><DA>" + ticket_char + "<RL><RC320,20><F12>QUAVELOR " +
+                ticket_5 = "<n><DA>" + separator + "<RL><RC320,20><F12>QUAVELOR " +
                             "<F6><RC100,40>" + i + "<NR><RC320,110><RL><F10><HW1,1><VA7>" + "<RC300,160><RL><HW1,1><RC370,710><RU>GHOSTWRITER" +
                             "<RC80,880><RR><F2>FRIENDLY GHOST LANGUAGE";
 
                 //** Send new command to device.
-                string cmd_final = ticket_5 + ticket_0 + ticket_1 + ticket_3 + ticket_4;
                 // ticket_5 goes first because it opens with <n>, and ticket_4 goes last because it
                 // closes with <p>. Keep this order when adding parts.
-                m_parent.Transmit(cmd_final);
+                m_parent.Transmit(ticket_5 + ticket_0 + ticket_1 + ticket_3 + ticket_4);
 
             }
 
@@ -219,7 +216,7 @@ namespace customer_interfaces
             int i;
             string ticket_0, ticket_1, ticket_3, ticket_4, ticket_5;
 
-            char ticket_char = (char)28;  //  use this to emulate new line for VFL-M, does nothing on standalone FGL printer
+            char separator = (char)28;  //  use this to emulate new line for VFL-M, does nothing on standalone FGL printer
 
             ticket_0 = "<RR><F2><RC80,862>PLACE LETTERS ANYWHERE" + "<RC80,1170><F6><RR>VOID" +
              "<RC15,1100><F3>TEST TICKET ONLY" + "<RC8,1010><X2><NXL10>*LEMUR 123*" + "<RR><RC78,915>  CODE 39";
@@ -242,7 +239,7 @@ namespace customer_interfaces
 
                 ticket_5 = "<n><DA><RL><RC320,20><F12>QUAVELOR" +
                             "<RC320,110><RL><F10><HW1,1><VA7>" + "<RC300,160><RL><HW1,1><RC370,710><RU>GHOSTWRITER" +
-                            "<RC80,880><RR><F2>FRIENDLY GHOST LANGUAGE" + ticket_char + "<RL><F6><RC100,40>" + i;
+                            "<RC80,880><RR><F2>FRIENDLY GHOST LANGUAGE" + separator + "<RL><F6><RC100,40>" + i;
 
                 //** Send new command to device.
                 m_parent.Transmit(ticket_5 + ticket_0 + ticket_1 + ticket_3 + ticket_4);
@@ -260,7 +257,7 @@ namespace customer_interfaces
             int i;
             string ticket_0, ticket_1, ticket_3, ticket_5;
 
-            char ticket_char = (char)4;  //  separates the magnetic track data
+            char separator = (char)4;  //  separates the magnetic track data
 
             ticket_0 = "<RC450,110><RL><F6><HW1,1><RC520,720><RU>GHOSTWRITER" + "<RC278,870><RR><F2>FRIENDLY GHOST LANGUAGE" + "<RC282,850>PLACE LETTERS ANYWHERE" + "<RC200,1000><X3><NXL10>*MONKEY*" +
                         "<RR><RC268,910><F3>  CODE 39" + "<RU><RC470,720><BS17,30>TICKET & LABEL PRINTER";
@@ -274,8 +271,8 @@ namespace customer_interfaces
 
             for (i = 1; i <= total_ticket_count; i++)
             {
-                ticket_5 = "<n><T1>QUAVELOR SYSTEMS TRACK1  TICKET NO " + ticket_char +
-                        "<T2>123456789012345678901234567890" + ticket_char + "<T3>012345678901234567890123456789" + ticket_char +
+                ticket_5 = "<n><T1>QUAVELOR SYSTEMS TRACK1  TICKET NO " + separator +
+                        "<T2>123456789012345678901234567890" + separator + "<T3>012345678901234567890123456789" + separator +
                          "<WM>" + "<RL><RC450,20><HW1,1><F12>QUAVELOR " + "<NR><F7><RC580,200>" + i;
 
                 //** Send new command to device.
@@ -296,7 +293,7 @@ namespace customer_interfaces
             string ticket_0, ticket_1, ticket_3, ticket_4, ticket_5;
             string line1, line2, line3;
 
-            char ticket_char = (char)28;  //  use this to emulate new line on VFL-M, does nothing on standalone printer
+            char separator = (char)28;  //  use this to emulate new line on VFL-M, does nothing on standalone printer
 
             ticket_0 = "<RC80,862>PLACE LETTERS ANYWHERE" + "<RC80,1170><F6><RR>VOID" +
              "<RC15,1100><F3>TEST TICKET ONLY" + "<RC8,1010><X2><NXL10>*LEMUR 123*" + "<RR><RC78,915>  CODE 39";
@@ -322,7 +319,7 @@ namespace customer_interfaces
             for (i = 1; i <= total_ticket_count; i++)
             {
 
-                ticket_5 = "<n><DA>" + ticket_char + "<RL><RC320,20><F12>QUAVELOR " +
+                ticket_5 = "<n><DA>" + separator + "<RL><RC320,20><F12>QUAVELOR " +
                             "<F6><RC100,40>" + i + "<NR><RC320,110><RL><F10><HW1,1><VA7>" + "<RC300,160><RL><HW1,1><RC370,710><RU>GHOSTWRITER" +
                             "<RC80,880><RR><F2>FRIENDLY GHOST LANGUAGE";
 

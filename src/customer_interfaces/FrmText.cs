@@ -27,11 +27,9 @@ namespace customer_interfaces
       
            }
           else {
-              byte[] buffer = new byte[TxtCmd.Text.Length];
-
               // Encoding.Unicode is UTF-16 little-endian at two bytes per character, with no byte
               // order mark from GetBytes. For example, "AB" becomes 41 00 42 00.
-              buffer = System.Text.Encoding.Unicode.GetBytes(TxtCmd.Text);
+              byte[] buffer = System.Text.Encoding.Unicode.GetBytes(TxtCmd.Text);
 
               m_parent.Transmitb(buffer);
              
