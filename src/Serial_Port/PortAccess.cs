@@ -135,8 +135,8 @@ namespace Serial_Port
 
         /// <summary>
         /// Tries up to 27 speed, parity and data-bit combinations in order, sending "&lt;S1&gt;" at
-        /// each and waiting for a reply whose first character is XON (17). Settings that work stay in the
-        /// static fields and the port stays open; on failure every trial port has been disposed.
+        /// each and waiting for a reply whose first character is XON (17). Settings that work stay in
+        /// the static fields and the port stays open; on failure every trial port has been disposed.
         /// </summary>
         public static bool Find_Baud(string portname)
         {

@@ -1283,7 +1283,7 @@ namespace customer_interfaces
 
 							// Level 0 with command 4 sets the printer status from the DWORD at the
 							// start of the buffer.
-							if (!RawPrinterHelper.SetPrinter(hPrint,0,buf, PRINTER_CONTROL_SET_STATUS)) 	// 4 for set
+							if (!RawPrinterHelper.SetPrinter(hPrint,0,buf, PRINTER_CONTROL_SET_STATUS))
 							{
 								returnstatus = false;
 								MessageBox.Show("Cannot set Paper Low even thought it is indicated by the printer.  Windows Error = " + Marshal.GetLastWin32Error().ToString());
@@ -1358,7 +1358,7 @@ namespace customer_interfaces
 
 							Marshal.WriteInt32(buf, printerstatus);
 
-							if (!RawPrinterHelper.SetPrinter(hPrint,0,buf, PRINTER_CONTROL_SET_STATUS)) 	// 4 for set
+							if (!RawPrinterHelper.SetPrinter(hPrint,0,buf, PRINTER_CONTROL_SET_STATUS))
 							{
 								returnstatus = false;
 								MessageBox.Show("Cannot clear Paper Low even thought it is indicated by the printer.  Windows Error = " + Marshal.GetLastWin32Error().ToString());
